@@ -1,0 +1,22 @@
+using Norletec.Framework.Controls;
+
+namespace Norletec.Framework.Dialogs {
+    public partial class DialogFormTest {
+        // Required designer variable.
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing) {
+            if (disposing && components != null) {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent() {
+            this.components = new System.ComponentModel.Container();
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
+            this.ClientSize = new System.Drawing.Size(800, 450);
+            this.Text = a.hd.ipy();
+        }
+    }
+}

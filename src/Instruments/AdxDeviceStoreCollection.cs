@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Text;
+using Norletec.Collections;
+using Norletec.Xml;
+using App.Strings;
+
+namespace Norletec.Instruments
+{
+	public class AdxDeviceStoreCollection
+	{
+		private int writeDataDelay = 0;
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private readonly AdxDevice owner;
+		/// <summary>
+		/// These return null when the device reports no store with that name.
+		/// </summary>
+		public AdxDeviceStore StoreDeviceCounter { get => this[StringTable.LDevStoreNameDeviceCounter]; }
+		public AdxDeviceStore StoreDeviceError { get => this[StringTable.LDevStoreNameDeviceError]; }
+		public AdxDeviceStore StoreDeviceReport { get => this[StringTable.LDevStoreNameDeviceReport]; }
+		public AdxDeviceStore StoreDeviceValues { get => this[StringTable.LDevStoreNameDeviceValues]; }
+		public AdxDeviceStore StoreMeasValues { get => this[StringTable.LDevStoreNameMeasValues]; }
+		public AdxDeviceStore StoreManConfig { get => this[StringTable.LDevStoreNameDeviceManConfig]; }
+
+		public int WriteDataDelay
+		{
+			get
+			{
+				return this.writeDataDelay;
+			}
+			// The value goes to every store loaded so far. FromDevice passes it on to stores
+			// created later.
+			set
+			{
+				this.writeDataDelay = value;
+				foreach (AdxDeviceStore store in Items)
+					store.WriteDataDelay = this.writeDataDelay;
+			}
+		}
+
+
+
+
+
+		internal AdxDeviceStoreCollection(AdxDevice owner)
+		{
+			this.owner = owner;
+			WriteDataDelay = 0;
+		}
+
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private readonly IReadOnlyList<AdxDeviceStore> items = new List<AdxDeviceStore>();
+		public AdxDevice Owner { get => this.owner; }
+		public IReadOnlyList<AdxDeviceStore> Items { get => this.items; }
+
+		public IReadOnlyList<string> Names { get => new List<string>(Items.Select(w => w.Name)); }
+
+		public AdxDeviceStore this[string name]
+		{
+			get
+			{
+				if (Items.Any(w => w.Name == name)) return Items.First(w => w.Name == name);
+				return default;
+			}
+
+		}
+
+		public bool Exists(string name) => Items.Any(w => w.Name == name);
+
+
+
+		/// <summary>
+		/// Indexes 0 to 100 are allowed, and index 101 throws. Each reply needs three items, and
+		/// the third is parsed as uint. The list is replaced only on success.
+		/// </summary>
+		public void FromDevice()
+		{
+			int index = 0;
+			var buf = new List<AdxDeviceStore>();
+			while (true)
+			{
+				if (100 < index) throw new Exception(StringTable.MDevStoreIndexoutOfRange);
+				AdxMessage m = Owner.Transmit(string.Format(StringTable.MDevStoreNameCmdFormat, index), 1);
+
+				if (StringTable.DevResultNone == m.Parameter)
+				{
+					break;
+				}
+
+				IReadOnlyList<string> p = m.ParameterAsStringList;
+				string name = p[0];
+				string remarks = p[1];
+				uint min_event_count = uint.Parse(p[2]);
+				AdxDeviceStore item = new AdxDeviceStore(Owner, name, remarks, min_event_count);
+				item.WriteDataDelay = this.writeDataDelay;
+				buf.Add(item);
+				index++;
+			}
+
+			List<AdxDeviceStore> tmp = (List<AdxDeviceStore>)Items;
+			tmp.Clear();
+			// Items end up sorted by name, not in device index order.
+			tmp.AddRange(buf.OrderBy(w => w.Name));
+		}
+
+
+
+		/// <summary>
+		/// Built as name, serial number, then the current time, so every access gives a different
+		/// title.
+		/// </summary>
+		public string SuggestedFiletitle
+		{
+			get
+			{
+				string str = Owner.Info.Name;
+				string str2 = Owner.Info.SerialNo;
+				string str3 = DateTime.Now.FormatAsFilenamePart();
+				return $"{str}{StringTable.SymbolMinus}{str2}{StringTable.SymbolHypen}{str3}";
+			}
+		}
+
+		/// <summary>
+		/// The clock is read separately from SuggestedFiletitle, so the two timestamps can differ.
+		/// Store content is appended in Items order, which is by name.
+		/// </summary>
+		public string FileContent
+		{
+			get
+			{
+				StringBuilder sb = new StringBuilder();
+				sb.Append(StringTable.COpenWell);
+				sb.Append($"{StringTable.Md + DateTime.Now.FormatAsFilenamePart() + StringTable.Md1}");
+				sb.Append($"{StringTable.Md2 + Owner.Info.Name + StringTable.Md3}");
+				sb.Append($"{StringTable.Md4 + Owner.Info.SerialNo + StringTable.Md5}");
+				foreach (AdxDeviceStore store in Items)
+					sb.Append(store.FileContent);
+				sb.Append(StringTable.ACloseWell);
+				return sb.ToString().WellFormat();
+			}
+		}
+
+	}
+}

@@ -1,0 +1,182 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
+using System.IO.Ports;
+
+namespace Norletec.Instruments.Hartbus
+{
+	public class HartbusComm : SerialPort
+	{
+		private Thread bbb;
+		private bool bbc = false;
+		private Queue<byte[]> bbd = new Queue<byte[]>();
+		private Queue<byte[]> bbe = new Queue<byte[]>();
+
+		#region contructors
+		/// <summary>
+		/// HART framing: 1200 baud, 8 data bits, odd parity, one stop bit.
+		/// </summary>
+		public HartbusComm()
+		{
+			this.BaudRate = 1200;
+			this.DataBits = 8;
+			this.Parity = Parity.Odd;
+			this.StopBits = StopBits.One;
+			this.Handshake = Handshake.None;
+			this.ReadTimeout = 20;
+			this.WriteTimeout = 6000;
+		}
+
+		public HartbusComm(string portname) : this()
+		{
+			this.PortName = portname;
+		}
+		#endregion
+
+		protected override void Dispose(bool disposing)
+		{
+			bbg();
+			base.Dispose(disposing);
+		}
+
+		public void Open()
+		{
+			bbf();
+		}
+
+		public void Close()
+		{
+			bbg();
+		}
+
+		public int FramesToRead { get => bbd.Count; }
+
+		public int FramesToWrite { get => bbe.Count; }
+
+		/// <summary>
+		/// Returns null when nothing is queued.
+		/// </summary>
+		public byte[] ReadFrame()
+		{
+			lock (bbd)
+			{
+				if (0 == bbd.Count) return null;
+				return bbd.Dequeue();
+			}
+		}
+
+		public void WriteFrame(byte[] msgbytes)
+		{
+			bbe.Enqueue(msgbytes);
+		}
+
+		public void WriteFrame(byte[] msgbytes, uint preamblecount)
+		{
+			// At most 20 preamble bytes of 0xff are put in front of the frame.
+			if (20 < preamblecount) throw new ArgumentException(Strings.c10.bmv, Strings.c10.bmw);
+			var l = new List<byte>();
+			while (preamblecount-- != 0) l.Add(0xff);
+			l.AddRange(msgbytes);
+			bbe.Enqueue(l.ToArray());
+		}
+
+		private void bbf()
+		{
+			if (bbb != null)
+				return;
+			bbd.Clear();
+			// Open returns at once; the worker thread opens the port itself.
+			bbb = new Thread(bbh);
+			bbb.Priority = ThreadPriority.AboveNormal;
+			bbb.Start();
+		}
+
+		private void bbg()
+		{
+			if (bbb == null)
+				return;
+			bbc = true;
+			// Waits at most 100 ms; the thread may still be running after Close returns.
+			bbb.Join(100);
+		}
+
+		private void bbh()
+		{
+			try
+			{
+				bbc = false;
+
+				lock (bbd)
+				{
+					bbd.Clear();
+				};
+				var bytes = new List<byte>();
+
+				// With a 100 ms read timeout, a gap in the incoming bytes ends the frame.
+				this.ReadTimeout = 100;
+				this.WriteTimeout = 6000;
+				base.Open();
+				this.RtsEnable = false; this.DtrEnable = true;
+				while (true)
+				{
+					Thread.Sleep(5);
+					// process output queue
+					if (0 != bbe.Count)
+					{
+						var outframe = bbe.Peek();
+						// RTS keys the transmitter; the 20 ms delay lets it settle before sending.
+						this.RtsEnable = true;
+						Thread.Sleep(20);
+						this.Write(outframe, 0, outframe.Length);
+						// About 8.33 ms per byte at 1200 baud, plus two bytes of margin; a 10-byte
+						// frame holds RTS for about 100 ms.
+						var time = 8.33f * (outframe.Length + 2);
+						Thread.Sleep((int)time);
+						// The frame is dequeued only after it is sent, so FramesToWrite counts it
+						// until then.
+						bbe.Dequeue();
+					}
+					this.RtsEnable = false;
+					if (bbc) break;
+					if (!this.IsOpen) continue;
+					if (0 == this.BytesToRead) continue;
+					try
+					{
+						while (true)
+						{
+							if (bbc) return;
+							bytes.Add((byte)this.ReadByte());
+						}
+					}
+					catch (TimeoutException)
+					{
+						var n = bytes.ToArray();
+						bytes.Clear();
+						// Shorter bursts are dropped as noise.
+						if (10 > n.Length) continue;
+						int i = 0;
+						while (0xff == n[i]) i++;
+						// A frame is kept only with at least 5 leading preamble bytes.
+						if (5 > i) continue;
+						lock (bbd)
+						{
+							bbd.Enqueue(n);
+						}
+					}
+
+				}
+			}
+			catch (Exception e)
+			{
+				Debug.WriteLine(e);
+			}
+			finally
+			{
+				base.Close();
+			}
+		}
+
+	}
+
+}

@@ -1,0 +1,12 @@
+namespace Norletec.Instruments.Measurement
+{
+	/// <summary>
+	/// Holds no state and does nothing yet.
+	/// </summary>
+	public class XlsMeasWorksheet
+	{
+		public XlsMeasWorksheet()
+		{
+		}
+	}
+}

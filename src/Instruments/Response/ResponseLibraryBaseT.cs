@@ -1,0 +1,66 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace Norletec.Instruments.Response
+{
+	/// <obvioleteComment>
+	/// Use <see cref="ResponseLibraryT"/> instead
+	/// </obvioleteComment>
+	[Obsolete("Use ResponseLibraryT instead")]
+	public class ResponseLibraryBaseT
+	{
+		#region private
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private XDocument baf;
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private ResponseItemCollectionT bag;
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private string bah;
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private string bai;
+		#endregion
+
+		public ResponseLibraryBaseT()
+		{
+		}
+
+		#region Properties
+		public XDocument XDoc { get => baf; private set => baf = value; }
+		public ResponseItemCollectionT Items { get => bag; protected set => bag = value; }
+		public string Description { get => bah; protected set => bah = value; }
+		public string LampType { get => bai; protected set => bai = value; }
+		#endregion
+
+		#region Methods
+		/// <summary>
+		/// Reads a library written by Save: the root must hold Description and LampType elements,
+		/// or Element returns null and the Value access throws.
+		/// </summary>
+		public void Load(string path)
+		{
+			XDoc = XDocument.Load(path);
+			var e = XDoc.Root;
+			Description = e.Element(nameof(Description)).Value;
+			LampType = e.Element(nameof(LampType)).Value;
+			Items = new ResponseItemCollectionT();
+			// Items is replaced, not merged, so a second Load drops the entries of the first.
+			Items.FromXElements(e.Elements(Strings.c10.bks).ToList());
+		}
+
+		public void Save(string path)
+		{
+			// XDoc is rebuilt from the properties, so anything in a loaded document outside these
+			// elements is not written back.
+			XDoc = new XDocument();
+			XDoc.Add(new XElement(nameof(ResponseLibraryBaseT),
+				new XElement(nameof(Description), Description),
+				new XElement(nameof(LampType), LampType),
+				Items.ToXElementsFile()
+				));
+			XDoc.Save(path);
+		}
+		#endregion Methods
+	}
+}

@@ -1,0 +1,285 @@
+using Norletec.Instruments.Response;
+
+namespace Norletec.Instruments.Response
+{
+    /// <summary>
+    /// Built-in response table for one lamp type. Every entry is created here in code, so the table
+    /// is the same each time the class is constructed and needs no file or device access. The base
+    /// type owns Description, LampType and Items; this class only sets their values.
+    /// </summary>
+    public class ResponseLibraryDefault100eV : ResponseLibraryBaseT
+    {
+        #region "Constructor"
+
+
+        /// <summary>
+        /// Description and LampType are set before the table is filled. Any consumer that reads the
+        /// library therefore sees the lamp type and the items together, and the table is never
+        /// present without the lamp it belongs to.
+        /// </summary>
+        public ResponseLibraryDefault100eV()
+        {
+            // This text labels the library for display and selection. Changing it does not change
+            // any factor in the table.
+            Description = "Elements at 100eV by Central X-Ray Optics of Berkeley, CA (64nm/pixel axial resolution).";
+            // The response factors below belong to this lamp type only. If a library is picked for
+            // an instrument by matching this string, then renaming it separates every value in the
+            // table from the lamp it applies to.
+            LampType = "ClarityDUV";
+
+            // The table is filled inside the constructor. Each new instance builds a fresh
+            // collection, so changes made to one instance's Items do not reach another instance.
+            FillResponseLibrary();
+        }
+
+        #endregion
+
+
+        #region "Private Methods"
+
+
+        /// <summary>
+        /// Replaces Items with a new collection rather than adding to the current one. Calling this
+        /// again resets the table to exactly these entries and discards anything added at run time.
+        /// </summary>
+        private void FillResponseLibrary()
+        {
+            Items = new ResponseItemCollectionT
+            {
+                    new ResponseItemT("H-Ly-a", "Ly-a", 1.2f, 1.0f, "H"),
+                    new ResponseItemT("He-I", "He-I", 4f, 1.0f, "He"),
+                    new ResponseItemT("B-Ka", "B-K", 9f, 1.0f, "B"),
+                    new ResponseItemT("C-Ka", "C-K", 10f, 1.0f, "C"),
+                    new ResponseItemT("N-Ka", "N-K", 2.8f, 1.0f, "N"),
+                    new ResponseItemT("O-Ka", "O-K", 0.8f, 1.0f, "O"),
+                    new ResponseItemT("Ne-Ka", "Ne-K", 0.59f, 1.0f, "Ne"),
+                    new ResponseItemT("Na-Kb", "Na-K", 0.9f, 1.0f, "Na"),
+                    new ResponseItemT("Mg-Ka", "Mg-K", 0.54f, 1.0f, "Mg"),
+                    new ResponseItemT("Al-Ka", "Al-K", 0.8f, 1.0f, "Al"),
+                    new ResponseItemT("Si-Ka", "Si-K", 0.8f, 1.0f, "Si"),
+                    new ResponseItemT("P-Ka", "P-K", 1.6f, 1.0f, "P"),
+                    new ResponseItemT("S-Ka", "S-K", 0.7f, 1.0f, "S"),
+                    new ResponseItemT("Cl-Ka", "Cl-K", 0.6f, 1.0f, "Cl"),
+                    new ResponseItemT("Ar-Ka", "Ar-K", 0.32f, 1.0f, "Ar"),
+                    new ResponseItemT("K-Ka", "K-K", 14f, 1.0f, "K"),
+                    new ResponseItemT("Ca-Ka", "Ca-K", 1.6f, 1.0f, "Ca"),
+                    new ResponseItemT("Sc-Ka", "Sc-K", 3.5f, 1.0f, "Sc"),
+                    new ResponseItemT("Ti-Ka", "Ti-K", 70f, 1.0f, "Ti"),
+                    new ResponseItemT("V-Ka", "V-K", 0.8f, 1.0f, "V"),
+                    new ResponseItemT("Cr-Ka", "Cr-K", 0.87f, 1.0f, "Cr"),
+                    new ResponseItemT("Mn-Ka", "Mn-K", 25f, 1.0f, "Mn"),
+                    new ResponseItemT("Fe-Ka", "Fe-K", 8f, 1.0f, "Fe"),
+                    new ResponseItemT("Co-Ka", "Co-K", 3f, 1.0f, "Co"),
+                    new ResponseItemT("Ni-Ka", "Ni-K", 12f, 1.0f, "Ni"),
+                    new ResponseItemT("Cu-Ka", "Cu-K", 5.5f, 1.0f, "Cu"),
+                    new ResponseItemT("Zn-Ka", "Zn-K", 1.65f, 1.0f, "Zn"),
+                    new ResponseItemT("Ga-La", "Ga-L", 1.1f, 1.0f, "Ga"),
+                    new ResponseItemT("Ge-Ka", "Ge-K", 4f, 1.0f, "Ge"),
+                    new ResponseItemT("As-Ka", "As-K", 1.5f, 1.0f, "As"),
+                    new ResponseItemT("Se-Ka", "Se-K", 0.45f, 1.0f, "Se"),
+                    new ResponseItemT("Br-Ka", "Br-K", 0.4f, 1.0f, "Br"),
+                    new ResponseItemT("Kr-L2,3", "Kr-K", 0.4f, 1.0f, "Kr"),
+                    new ResponseItemT("Rb-Ka", "Rb-K", 1.9f, 1.0f, "Rb"),
+                    new ResponseItemT("Sr-Ka", "Sr-K", 0.4f, 1.0f, "Sr"),
+                    new ResponseItemT("Y-Ka", "Y-K", 1.3f, 1.0f, "Y"),
+                    new ResponseItemT("Zr-Ka", "Zr-K", 1.5f, 1.0f, "Zr"),
+                    new ResponseItemT("Nb-Ka", "Nb-K", 0.5f, 1.0f, "Nb"),
+                    new ResponseItemT("Mo-Ka", "Mo-K", 20f, 1.0f, "Mo"),
+                    new ResponseItemT("Tc-La", "Tc-L", 0.3f, 1.0f, "Tc"),
+                    new ResponseItemT("Ru-La", "Ru-L", 3.4f, 1.0f, "Ru"),
+                    new ResponseItemT("Rh-La", "Rh-L", 1.5f, 1.0f, "Rh"),
+                    new ResponseItemT("Pd-La", "Pd-L", 1.5f, 1.0f, "Pd"),
+                    new ResponseItemT("Ag-La", "Ag-L", 1.5f, 1.0f, "Ag"),
+                    new ResponseItemT("Cd-La", "Cd-L", 3.3f, 1.0f, "Cd"),
+                    new ResponseItemT("In-La", "In-L", 2.7f, 1.0f, "In"),
+                    new ResponseItemT("Sn-La", "Sn-L", 1.2f, 1.0f, "Sn"),
+                    new ResponseItemT("Sb-La", "Sb-L", 1.4f, 1.0f, "Sb"),
+                    new ResponseItemT("Te-La", "Te-L", 0.9f, 1.0f, "Te"),
+                    new ResponseItemT("I-La", "I-L", 1.0f, 1.0f, "I"),
+                    new ResponseItemT("Xe-L2,3", "Xe-L", 140f, 1.0f, "Xe"),
+                    new ResponseItemT("Cs-La", "Cs-L", 1.7f, 1.0f, "Cs"),
+                    new ResponseItemT("Ba-La", "Ba-L", 4.2f, 1.0f, "Ba"),
+                    new ResponseItemT("La-La", "La-L", 0.83f, 1.0f, "La"),
+                    new ResponseItemT("W-La", "W-L", 0.84f, 1.0f, "W"),
+                    new ResponseItemT("Ta-La", "Ta-L", 0.5f, 1.0f, "Ta"),
+                    new ResponseItemT("Hf-La", "Hf-L", 0.5f, 1.0f, "Hf"),
+                    new ResponseItemT("Lu-La", "Lu-L", 0.29f, 1.0f, "Lu"),
+                    new ResponseItemT("Yb-La", "Yb-L", 1.0f, 1.0f, "Yb"),
+                    new ResponseItemT("Tm-La", "Tm-L", 0.5f, 1.0f, "Tm"),
+                    new ResponseItemT("Er-La", "Er-L", 0.8f, 1.0f, "Er"),
+                    new ResponseItemT("Ho-La", "Ho-L", 3f, 1.0f, "Ho"),
+                    new ResponseItemT("Dy-La", "Dy-L", 1.5f, 1.0f, "Dy"),
+                    new ResponseItemT("Tb-La", "Tb-L", 0.7f, 1.0f, "Tb"),
+                    new ResponseItemT("Gd-La", "Gd-L", 0.9f, 1.0f, "Gd"),
+                    new ResponseItemT("Eu-La", "Eu-L", 0.95f, 1.0f, "Eu"),
+                    new ResponseItemT("Sm-La", "Sm-L", 0.6f, 1.0f, "Sm"),
+                    new ResponseItemT("Pr-Ld", "Pr-L", 1.2f, 1.0f, "Pr"),
+                    new ResponseItemT("Pm-La", "Pm-L", 13f, 1.0f, "Pm"),
+                    new ResponseItemT("Nd-La", "Nd-L", 32f, 1.0f, "Nd"),
+                    new ResponseItemT("Ce-Mz", "Ce-M", 0.5f, 1.0f, "Ce"),
+                    new ResponseItemT("Pr-La", "Pr-L", 0.9f, 1.0f, "Pr"),
+                    new ResponseItemT("Pa-Ma", "Pa-La", 1.7f, 1.0f, "Pa"),
+                    new ResponseItemT("Am-Ma", "Am-M", 1.1f, 1.0f, "Am"),
+                    new ResponseItemT("Cf-Ma", "Cf-M", 4f, 1.0f, "Cf"),
+                    new ResponseItemT("Lu-Lb", "Lu-Lb", 1.5f, 1.0f, "Lu"),
+                    new ResponseItemT("Ag-Md5,3", "Ag-Md", 1.7f, 1.0f, "Ag"),
+                    new ResponseItemT("Pb-Mc", "Pb-Mc", 4.5f, 1.0f, "Pb"),
+                    new ResponseItemT("Ac-Ma", "Ac-M", 0.8f, 1.0f, "Ac"),
+                    new ResponseItemT("Tm-Lb", "Tm-Lb", 1.7f, 1.0f, "Tm"),
+                    new ResponseItemT("Pu-Ma", "Pu-M", 0.4f, 1.0f, "Pu"),
+                    new ResponseItemT("O-Lg", "O-Lg", 0.25f, 1.0f, "O"),
+                    new ResponseItemT("Bk-Ma", "Bk-M", 30f, 1.0f, "Bk"),
+                    new ResponseItemT("U-Ma", "U-M", 1.1f, 1.0f, "U"),
+                    new ResponseItemT("Mn-Kb5", "Mn-Kb", 5f, 1.0f, "Mn"),
+                    new ResponseItemT("Rh-L1", "Rh-L", 1.8f, 1.0f, "Rh"),
+                    new ResponseItemT("Sc-Kb1,2", "Sc-Kb", 40f, 1.0f, "Sc"),
+                    new ResponseItemT("W-Ma7", "W-M", 15f, 1.0f, "W"),
+                    new ResponseItemT("Pb-Mz", "Pb-M", 3.3f, 1.0f, "Pb"),
+                    new ResponseItemT("Tl-Ma", "Tl-M", 3.3f, 1.0f, "Tl"),
+                    new ResponseItemT("Hg-Ma", "Hg-M", 0.3f, 1.0f, "Hg"),
+                    new ResponseItemT("Au-Ma", "Au-M", 5f, 1.0f, "Au"),
+                    new ResponseItemT("Pt-Ma", "Pt-M", 0.55f, 1.0f, "Pt"),
+                    new ResponseItemT("Ir-Ma", "Ir-M", 1.6f, 1.0f, "Ir"),
+                    new ResponseItemT("Os-Ma", "Os-M", 6f, 1.0f, "Os"),
+                    new ResponseItemT("Re-Ma", "Re-M", 0.45f, 1.0f, "Re"),
+                    new ResponseItemT("W-Ma", "W-M", 0.6f, 1.0f, "W"),
+                    new ResponseItemT("Hf-Ma", "Hf-M", 1.3f, 1.0f, "Hf"),
+                    new ResponseItemT("Ta-Ma", "Ta-M", 9f, 1.0f, "Ta"),
+                    new ResponseItemT("Lu-Ma", "Lu-M", 10f, 1.0f, "Lu"),
+                    new ResponseItemT("Xe-Lb", "Xe-Lb", 16f, 1.0f, "Xe"),
+                    new ResponseItemT("Ce-Md", "Ce-M", 0.83f, 1.0f, "Ce"),
+                    new ResponseItemT("La-Lb2", "La-Lb", 1.0f, 1.0f, "La"),
+                    new ResponseItemT("Ba-Lb3", "Ba-Lb", 0.97f, 1.0f, "Ba"),
+                    new ResponseItemT("Ba-Lb4", "Ba-Lb", 0.81f, 1.0f, "Ba"),
+                    new ResponseItemT("Ce-Lb1", "Ce-Lb", 11f, 1.0f, "Ce"),
+                    new ResponseItemT("La-Lh", "La-Lh", 1.1f, 1.0f, "La"),
+                    new ResponseItemT("W-Lb", "W-Lb", 0.7f, 1.0f, "W"),
+                    new ResponseItemT("Ba-L", "Ba-L", 13f, 1.0f, "Ba"),
+                    new ResponseItemT("Er-Lh", "Er-Lh", 7f, 1.0f, "Er"),
+                    new ResponseItemT("Nd-Ll", "Nd-Ll", 1.1f, 1.0f, "Nd"),
+                    new ResponseItemT("Xe-Lb-2", "Xe-Lb", 1.2f, 1.0f, "Xe"),
+                    new ResponseItemT("Ag-Md6,3", "Ag-Md", 1.8f, 1.0f, "Ag"),
+                    new ResponseItemT("Th-M5", "Th-M", 0.1f, 1.0f, "Th"),
+                    new ResponseItemT("Ti-K", "Ti-K", 6f, 1.0f, "Ti"),
+                    new ResponseItemT("Nd-Lb7", "Nd-Lb", 0.86f, 1.0f, "Nd"),
+                    new ResponseItemT("Ho-Lb2", "Ho-Lb", 13f, 1.0f, "Ho"),
+                    new ResponseItemT("Cs", "Cs", 10f, 1.0f, "Cs"),
+                    new ResponseItemT("Er-Ll2", "Er-Ll", 5f, 1.0f, "Er"),
+                    new ResponseItemT("Tm-Lb2", "Tm-Lb", 0.4f, 1.0f, "Tm"),
+                    new ResponseItemT("Yb-Ln", "Yb-Ln", 1.0f, 1.0f, "Yb"),
+                    new ResponseItemT("Cu-K", "Cu-K", 15f, 1.0f, "Cu"),
+                    new ResponseItemT("O-K", "O-K", 1.4f, 1.0f, "O"),
+                    new ResponseItemT("Sc-K", "Sc-K", 3.2f, 1.0f, "Sc"),
+                    new ResponseItemT("Ca-K", "Ca-K", 6f, 1.0f, "Ca"),
+                    new ResponseItemT("Te-Lb2", "Te-Lb", 1.0f, 1.0f, "Te"),
+                    new ResponseItemT("Rb-K", "Rb-K", 25f, 1.0f, "Rb"),
+                    new ResponseItemT("Cl-K", "Cl-K", 1.5f, 1.0f, "Cl"),
+                    new ResponseItemT("Cs-Lb2", "Cs-Lb", 8f, 1.0f, "Cs"),
+                    new ResponseItemT("C-K", "C-K", 1.0f, 1.0f, "C"),
+                    new ResponseItemT("Ti-Lt", "Ti-Lt", 1.1f, 1.0f, "Ti"),
+                    new ResponseItemT("Cu-La3,4", "Cu-La", 1.5f, 1.0f, "Cu"),
+                    new ResponseItemT("Ti-Lc", "Ti-Lc", 25f, 1.0f, "Ti"),
+                    new ResponseItemT("O-Lb10", "O-Lb", 0.7f, 1.0f, "O"),
+                    new ResponseItemT("O-Se", "O-Se", 0.6f, 1.0f, "O"),
+                    new ResponseItemT("W-Mg", "W-M", 0.6f, 1.0f, "W"),
+                    new ResponseItemT("Tb-Ln", "Tb-Ln", 0.7f, 1.0f, "Tb"),
+                    new ResponseItemT("La-Lg", "La-Lg", 2.7f, 1.0f, "La"),
+                    new ResponseItemT("Lu-Lg", "Lu-Lg", 2.1f, 1.0f, "Lu"),
+                    new ResponseItemT("Mo-Ll", "Mo-Ll", 80f, 1.0f, "Mo"),
+                    new ResponseItemT("Ce-f", "Ce-f", 2.0f, 1.0f, "Ce"),
+                    new ResponseItemT("Y-Ll", "Y-Ll", 1.01f, 1.0f, "Y"),
+                    new ResponseItemT("Nd-Lp3", "Nd-Lp", 0.96f, 1.0f, "Nd"),
+                    new ResponseItemT("Ce-Lp3", "Ce-Lp", 0.6f, 1.0f, "Ce"),
+                    new ResponseItemT("Sb-Lb2,15", "Sb-Lb", 2.1f, 1.0f, "Sb"),
+                    new ResponseItemT("Hg-M4", "Hg-M", 36f, 1.0f, "Hg"),
+                    new ResponseItemT("Ba-Lg, La-Ll", "Ba-L La-L", 0.7f, 1.0f, "Ba"),
+                    new ResponseItemT("Ba-Lb1", "Ba-L", 1.02f, 1.0f, "Ba"),
+                    new ResponseItemT("Sc-Lb1", "Sc-Lb", 1.6f, 1.0f, "Sc"),
+                    new ResponseItemT("O-Lb3", "O-Lb", 0.76f, 1.0f, "O"),
+                    new ResponseItemT("C-Ka", "C-K", 10f, 1.0f, "C"),
+                    new ResponseItemT("La-Lb3", "La-Lb", 1.3f, 1.0f, "La"),
+                    new ResponseItemT("W-Ma4", "W-M", 20f, 1.0f, "W"),
+                    new ResponseItemT("Sn-Lb2", "Sn-Lb", 1.0f, 1.0f, "Sn"),
+                    new ResponseItemT("Gd-Lb7", "Gd-Lb", 0.88f, 1.0f, "Gd"),
+                    new ResponseItemT("Eu-Lb7", "Eu-Lb", 0.91f, 1.0f, "Eu"),
+                    new ResponseItemT("Nd-L", "Nd-L", 0.66f, 1.0f, "Nd"),
+                    new ResponseItemT("Hg-M2", "Hg-M", 3.0f, 1.0f, "Hg"),
+                    new ResponseItemT("Xe-f", "Xe-f", 34f, 1.0f, "Xe"),
+                    new ResponseItemT("Er-Ll1", "Er-Ll", 24f, 1.0f, "Er"),
+                    new ResponseItemT("Re-L2M2", "Re-L", 0.8f, 1.0f, "Re"),
+                    new ResponseItemT("Al-Ka -", "Al-Ka -", 0.5f, 1.0f, "Al"),
+                    new ResponseItemT("Sm-Lb7", "Sm-Lb", 0.7f, 1.0f, "Sm"),
+                    new ResponseItemT("Th-Ma", "Th-M", 0.7f, 1.0f, "Th"),
+                    new ResponseItemT("Os-Mz", "Os-M", 2.0f, 1.0f, "Os"),
+                    new ResponseItemT("Ba-Lv", "Ba-L", 0.4f, 1.0f, "Ba"),
+                    new ResponseItemT("Pb-Ln", "Pb-Ln", 4.7f, 1.0f, "Pb"),
+                    new ResponseItemT("Yb-Lv", "Yb-Lv", 0.7f, 1.0f, "Yb"),
+                    new ResponseItemT("P-K", "P-K", 7f, 1.0f, "P"),
+                    new ResponseItemT("Hf-K", "Hf-K", 1.1f, 1.0f, "Hf"),
+                    new ResponseItemT("Xe-Ln", "Xe-Ln", 4.8f, 1.0f, "Xe"),
+                    new ResponseItemT("Nd-Lg", "Nd-Lg", 1.03f, 1.0f, "Nd"),
+                    new ResponseItemT("V-K", "V-K", 0.75f, 1.0f, "V"),
+                    new ResponseItemT("Te-Ln", "Te-Ln", 1.75f, 1.0f, "Te"),
+                    new ResponseItemT("Ga-K", "Ga-K", 0.85f, 1.0f, "Ga"),
+                    new ResponseItemT("Hg-Mz", "Hg-Mz", 52f, 1.0f, "Hg"),
+                    new ResponseItemT("Ni-K", "Ni-K", 16f, 1.0f, "Ni"),
+                    new ResponseItemT("Mg-K", "Mg-K", 3.5f, 1.0f, "Mg"),
+                    new ResponseItemT("Zr-K", "Zr-K", 1.0f, 1.0f, "Zr"),
+                    new ResponseItemT("Nb-L", "Nb-L", 1.1f, 1.0f, "Nb"),
+                    new ResponseItemT("Yb-La2", "Yb-La", 10f, 1.0f, "Yb"),
+                    new ResponseItemT("S-K", "S-K", 0.4f, 1.0f, "S"),
+                    new ResponseItemT("B-K", "B-K", 0.8f, 1.0f, "B"),
+                    new ResponseItemT("W-Mz", "W-M", 0.48f, 1.0f, "W"),
+                    new ResponseItemT("W-Ma8", "W-M", 0.59f, 1.0f, "W"),
+                    new ResponseItemT("Sc-Lb", "Sc-Lb", 0.8f, 1.0f, "Sc"),
+                    new ResponseItemT("He-C", "He-C", 1.0f, 1.0f, "He"),
+                    new ResponseItemT("Dy-Lb4", "Dy-Lb", 40f, 1.0f, "Dy"),
+                    new ResponseItemT("La-Ln", "La-Ln", 2.0f, 1.0f, "La"),
+                    new ResponseItemT("Ca-Kb5", "Ca-Kb", 1.6f, 1.0f, "Ca"),
+                    new ResponseItemT("Ac-Mz", "Ac-M", 17f, 1.0f, "Ac"),
+                    new ResponseItemT("Co-Ll", "Co-Ll", 0.55f, 1.0f, "Co"),
+                    new ResponseItemT("Ca-Ll", "Ca-Ll", 0.7f, 1.0f, "Ca"),
+                    new ResponseItemT("Sb-La2", "Sb-La", 2.7f, 1.0f, "Sb"),
+                    new ResponseItemT("Sm-Lg", "Sm-Lg", 0.87f, 1.0f, "Sm"),
+                    new ResponseItemT("Sm-h", "Sm-h", 20f, 1.0f, "Sm"),
+                    new ResponseItemT("Cr-K2", "Cr-K", 0.52f, 1.0f, "Cr"),
+                    new ResponseItemT("Pr-?", "Pr-?", 0.5f, 1.0f, "Pr"),
+                    new ResponseItemT("Nd-g", "Nd-g", 0.9f, 1.0f, "Nd"),
+                    new ResponseItemT("Nd-Lb2", "Nd-L", 2.8f, 1.0f, "Nd"),
+                    new ResponseItemT("Ga-Lb1", "Ga-L", 1.6f, 1.0f, "Ga"),
+                    new ResponseItemT("Si-K", "Si-K", 0.33f, 1.0f, "Si"),
+                    new ResponseItemT("Nb-Lb2", "Nb-L", 3.0f, 1.0f, "Nb"),
+                    new ResponseItemT("Mo-Ln", "Mo-Ln", 2.8f, 1.0f, "Mo"),
+                    new ResponseItemT("Gd-Lg", "Gd-Lg", 0.5f, 1.0f, "Gd"),
+                    new ResponseItemT("Sm-Ln", "Sm-Ln", 0.5f, 1.0f, "Sm"),
+                    new ResponseItemT("Mg-Kb5", "Mg-Kb", 0.6f, 1.0f, "Mg"),
+                    new ResponseItemT("Ba-La, He-B", "Ba-L La-L He-C", 0.6f, 1.0f, "Ba"),
+                    new ResponseItemT("Ho-Ll", "Ho-Ll", 0.5f, 1.0f, "Ho"),
+                    new ResponseItemT("Zr-Lb2", "Zr-Lb", 0.8f, 1.0f, "Zr"),
+                    new ResponseItemT("Mn-Ll", "Mn-Ll", 1.1f, 1.0f, "Mn"),
+                    new ResponseItemT("O-Lb9", "O-Lb", 10f, 1.0f, "O"),
+                    new ResponseItemT("Nd-Md", "Nd-Md", 0.5f, 1.0f, "Nd"),
+                    new ResponseItemT("Nd-g", "Nd-g", 0.3f, 1.0f, "Nd"),
+                    new ResponseItemT("Nd-g", "Nd-g", 0.5f, 1.0f, "Nd"),
+                    new ResponseItemT("Ta-Lb4", "Ta-L", 0.5f, 1.0f, "Ta"),
+                    new ResponseItemT("La-Lp1", "La-Lp", 1f, 1.0f, "La"),
+                    new ResponseItemT("Ti-Kb", "Ti-K", 3.1f, 1.0f, "Ti"),
+                    new ResponseItemT("Gd-Lb6", "Gd-Lb", 1.77f, 1.0f, "Gd"),
+                    new ResponseItemT("Os-L", "Os-L", 0.9f, 1.0f, "Os"),
+                    new ResponseItemT("Rb-K1", "Rb-K", 1.9f, 1.0f, "Rb"),
+                    new ResponseItemT("Gd-Md", "Gd-Md", 0.95f, 1.0f, "Gd"),
+                    new ResponseItemT("Rb-K2", "Rb-K", 3.3f, 1.0f, "Rb"),
+                    new ResponseItemT("Er-Lg", "Er-Lg", 0.7f, 1.0f, "Er"),
+                    new ResponseItemT("Gd-Md", "Gd-Md", 5f, 1.0f, "Gd"),
+                    new ResponseItemT("Dy-Z", "Dy-Z", 0.59f, 1.0f, "Dy"),
+                    new ResponseItemT("Gd-Ln", "Gd-Ln", 0.53f, 1.0f, "Gd"),
+                    new ResponseItemT("Er-Mn", "Er-Mn", 0.60f, 1.0f, "Er"),
+                    new ResponseItemT("Er-Nd", "Er-Nd", 0.59f, 1.0f, "Er"),
+                    new ResponseItemT("Zn-Kc", "Zn-K", 0.6f, 1.0f, "Zn")
+                };
+        }
+
+
+        #endregion
+    }
+}
