@@ -5,7 +5,7 @@ namespace Norletec.Xml
 {
     public static class Helper
     {
-        public static string WellFormat(string xmltext)
+        public static string WellFormat(this string xmltext)
         {
             try
             {

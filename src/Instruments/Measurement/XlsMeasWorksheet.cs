@@ -1,4 +1,4 @@
-namespace Norletec.Instruments.Measurement
+namespace Norletec.Measurement
 {
 	/// <summary>
 	/// Holds no state and does nothing yet.
