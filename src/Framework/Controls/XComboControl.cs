@@ -678,7 +678,7 @@ namespace Norletec.Framework.Controls
 						this.mImgButton.Size	= new System.Drawing.Size( 32 , 88 );
 						this.mImgButton.TabIndex	= 0;
 						this.mImgButton.TabStop	= false;
-						this.mImgButton.XImage	= Norletec.Framework.Controls.XImages.ButtonDown32;
+						this.mImgButton.XImage	= Norletec.Framework.XImages.ButtonDown32;
 						this.mImgButton.XUseAsButton	= true;
 						this.mImgButton.Click	+= new System.EventHandler( this.OnDropDownClick );
 						// 

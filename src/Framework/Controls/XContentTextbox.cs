@@ -11,6 +11,8 @@ using Newtonsoft.Json.Linq;
 
 namespace Norletec.Framework.Controls
 {
+    using Style = ScintillaNET.Style;
+
     /// <summary>
     /// Wraps a Scintilla editor filling the whole control and adds style-dependent validation and a
     /// change event for user edits.

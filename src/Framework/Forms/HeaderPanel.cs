@@ -142,7 +142,7 @@ namespace Norletec.Framework.Forms
     {
       try
       {
-        MainForm.ShowSettingDialog();
+        MainForm.ToggleSystemSidebar();
       }
       catch (Exception ex)
       {

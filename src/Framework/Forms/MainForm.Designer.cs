@@ -88,6 +88,7 @@ public class MainForm : DpiAwareBaseForm
   public MainForm()
   {
     InitializeComponent();
+    ThisProgram.MainForm = this;
     Icon = ThisProgram.Icon;
     Text = ThisProgram.FormHeadline;
     Font = XFonts.Normal.GetFont();
@@ -115,7 +116,7 @@ public class MainForm : DpiAwareBaseForm
     {
       m_Header.AddPage(page);
       page.MainForm = this;
-      page.InitializeController();
+      page.DoPageInitialize();
     }
     m_Pages.Focus();
     SwitchPage(Manager.Pages[0]);
@@ -126,13 +127,14 @@ public class MainForm : DpiAwareBaseForm
   protected override void OnClosing(CancelEventArgs e)
   {
     base.OnClosing(e);
-    if (ActivePage.FormClosing()) return;
+    if (ActivePage.DoCanLeavePage()) return;
     e.Cancel = true;
   }
   protected override void OnClosed(EventArgs e)
   {
     base.OnClosed(e);
-    ActivePage.FormClosed();
+    ActivePage.DoLeavePage();
+    foreach (ProgramPage page in Manager.Pages) page.DoApplicationClose();
     foreach (ProgramPage page in Manager.Pages) page.Dispose();
     try
     {
@@ -268,7 +270,7 @@ public class MainForm : DpiAwareBaseForm
   public void SwitchPage(ProgramPage newpage)
   {
     if (newpage == ActivePage) return;
-    if (!newpage.BeforeActivate()) return;
+    if (!newpage.DoCanEnterPage()) return;
     try
     {
       Trace.Log("Switch to Page " + newpage.Name + ".");
@@ -276,10 +278,10 @@ public class MainForm : DpiAwareBaseForm
       if (m_Pages.Controls.Count > 0)
       {
         ProgramPage oldpage = (ProgramPage)m_Pages.Controls[0];
-        if (!oldpage.FormClosing()) return;
+        if (!oldpage.DoCanLeavePage()) return;
         try
         {
-          oldpage.FormClosed();
+          oldpage.DoLeavePage();
         }
         catch (Exception ex)
         {
@@ -293,9 +295,9 @@ public class MainForm : DpiAwareBaseForm
       m_Pages.Controls.Clear();
       m_Pages.Controls.Add(newpage);
       m_Header.SelectPageButton(newpage);
-      m_SidebarMenu.CreateMenus();
+      m_SidebarMenu.InitializeMenus();
       Application.DoEvents();
-      newpage.AfterActivateAsync();
+      newpage.DoEnterPage();
     }
     catch (Exception ex)
     {

@@ -130,15 +130,15 @@ namespace Norletec.Framework.Forms {
         public void SwitchPage(SettingsPage newpage) {
             if(newpage == ActivePage)
                 return;
-            if(!newpage.OnCanActivate())
+            if(!newpage.DoCanEnterPage())
                 return;
             try {
                 if(panelClient.Controls.Count > 0) {
                     var oldpage = (ProgramPage)panelClient.Controls[0];
-                    if(!oldpage.OnCanDeActivate())
+                    if(!oldpage.DoCanLeavePage())
                         return;
                     try {
-                        oldpage.OnDeActivate();
+                        oldpage.DoLeavePage();
                     } catch(Exception ex) {
                         Trace.Exc(ex);
                     }
@@ -146,7 +146,7 @@ namespace Norletec.Framework.Forms {
                 }
                 panelClient.Controls.Clear();
 
-                newpage.OnActivate();
+                newpage.DoEnterPage();
                 newpage.Visible = true;
                 newpage.Dock = DockStyle.Fill;
                 newpage.SettingsForm = this;

@@ -72,7 +72,7 @@ namespace Norletec.Framework.Forms {
                 base.OnClosing(e);
                 // A page that refuses deactivation keeps the dialog open.
                 if(ActivePage != null)
-                    e.Cancel = !ActivePage.OnCanDeActivate();
+                    e.Cancel = !ActivePage.DoCanLeavePage();
             } catch(Exception ex) {
                 Trace.Exc(ex);
             }
@@ -81,7 +81,7 @@ namespace Norletec.Framework.Forms {
         protected override void OnClosed(EventArgs e) {
             try {
                 base.OnClosed(e);
-                ActivePage?.OnDeActivate();
+                ActivePage?.DoLeavePage();
             } catch(Exception ex) {
                 Trace.Exc(ex);
             }
