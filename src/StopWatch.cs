@@ -65,9 +65,9 @@ namespace Norletec
                 DateTime marktime = DateTime.Now;
 
                 var mststarted = m_stopwatch.Elapsed;
-                var delta = m_stopwatch.Elapsed - LastTimeSpan;
+                var delta = mststarted - LastTimeSpan;
 
-                LastTimeSpan = m_stopwatch.Elapsed;
+                LastTimeSpan = mststarted;
                 return new StopwatchMark(marktime, mststarted, delta);
             }
         }

@@ -1,0 +1,8 @@
+namespace Norletec.Calc
+{
+    public class MinMaxPair<T>
+    {
+        public T Minimum { get; set; }
+        public T Maximum { get; set; }
+    }
+}
