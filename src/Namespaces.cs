@@ -1,3 +1,10 @@
 // Namespaces that using lines of the program name and that hold nothing of their own.
 namespace Norletec.Devices.Protocols.Scripts { }
 namespace Norletec.Msg { }
+namespace Norletec.Data { }
+namespace Norletec.Framework.Bases { }
+namespace Norletec.Framework.Controls.ListView { }
+namespace Norletec.Framework.Extensions { }
+namespace Norletec.Framework.Linq { }
+namespace Norletec.Instruments.Adx { }
+namespace Norletec.Instruments.Framework { }

@@ -21,6 +21,7 @@ namespace Norletec.Framework.Controls
     public class XFramePanel : Panel
     {
         private XFrameStyles xFrameStyle = XFrameStyles.None;
+        private XColors xBackColor = XColors.BackColor;
 
         public XFramePanel()
         {
@@ -34,6 +35,13 @@ namespace Norletec.Framework.Controls
         {
             get { return xFrameStyle; }
             set { xFrameStyle = value; Invalidate(); }
+        }
+
+        [Category("NORLETEC System properties")]
+        public virtual XColors XBackColor
+        {
+            get { return xBackColor; }
+            set { xBackColor = value; BackColor = value.GetColor(); }
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -102,7 +110,7 @@ namespace Norletec.Framework.Controls
 
         [Category("NORLETEC System properties")]
         [DefaultValue(XColors.White)]
-        public XColors XBackColor
+        public override XColors XBackColor
         {
             get { return xBackColor; }
             set { xBackColor = value; BackColor = textBox.BackColor = value.GetColor(); }
@@ -122,6 +130,12 @@ namespace Norletec.Framework.Controls
         {
             get { return textBox.Multiline; }
             set { textBox.Multiline = value; textBox.ScrollBars = value ? ScrollBars.Vertical : ScrollBars.None; }
+        }
+
+        protected override void OnForeColorChanged(System.EventArgs e)
+        {
+            base.OnForeColorChanged(e);
+            textBox.ForeColor = ForeColor;
         }
 
         public override Size GetPreferredSize(Size proposedSize)

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Norletec.Framework.Linq;
 using Norletec.Instruments;
 using Norletec.Instruments.Adx;
-using Norletec.Instruments.Control;
 using Norletec.Framework;
 using Norletec.Framework.Controls;
 using Norletec.Framework.Forms;

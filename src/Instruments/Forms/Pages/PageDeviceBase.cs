@@ -54,7 +54,7 @@ namespace Norletec.Instruments.Forms.Pages
         /// <summary>
         /// Gets or sets device that is used on all pages inherited from this class
         /// </summary>
-        protected static AdxDevice ActiveDevice
+        protected internal static AdxDevice ActiveDevice
         {
             get => activeDevice;
             set => activeDevice = value;

@@ -6,7 +6,6 @@ using Norletec.Framework.Controls;
 using Norletec.Framework.Controls.ListView;
 using Norletec.Framework.Extensions;
 using Norletec.Framework.Forms;
-using Norletec.Framework.Graphics;
 using Norletec.Framework.Runtime;
 using Norletec.Xml;
 using System;

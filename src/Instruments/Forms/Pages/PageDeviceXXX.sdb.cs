@@ -3,7 +3,6 @@ using Norletec.Framework;
 using Norletec.Framework.Bases;
 using Norletec.Framework.Controls;
 using Norletec.Framework.Forms;
-using Norletec.Framework.Graphics;
 using Norletec.Framework.Runtime;
 using Norletec.Instruments.Framework;
 using Norletec.Xml;
