@@ -34,7 +34,7 @@ namespace Norletec.Instruments.Drivers
         private const string PortPrefix = "ADX";
         private static readonly List<SimPort> ports = new List<SimPort>
         {
-            new SimPort { LocationId = 0x1001 },
+            new SimPort { LocationId = 0x1001, FarEnd = new AdxInstrument() },
             new SimPort { LocationId = 0x1002 },
         };
 

@@ -18,7 +18,7 @@ namespace Norletec.Instruments
         /// <summary>
         /// Silence in ms after which a reply counts as whole.
         /// </summary>
-        private const int ReplyGap = 20;
+        private const int ReplyGap = 5;
 
         private Channel channel;
         private bool rtsState;

@@ -12,7 +12,6 @@ namespace Norletec.Strings
         public const string Error_PortNotOpen = " is not open.";
         public const string Error_NoAdxPort = "No ADX port found.";
         public const string __devicecommunication = " for the device communication.";
-        public const string FtdiChannelEventName = "FtdiChannelEvent";
         public const string Error_TooManyExpansionBytes = "Too many expansion bytes.";
         public const string Error_MessageTooShort = "The message is too short.";
         public const string Error_TooFewPreambles = "Too few preambles.";

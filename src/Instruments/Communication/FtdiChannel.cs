@@ -175,7 +175,7 @@ namespace Norletec.Instruments.Communication
             //
             // Events
             //
-            var waithandle = new System.Threading.EventWaitHandle(false, System.Threading.EventResetMode.AutoReset, Norletec.Strings.NorletecResources.FtdiChannelEventName + PortName);
+            var waithandle = new System.Threading.EventWaitHandle(false, System.Threading.EventResetMode.AutoReset);
             // Event mask 1 makes the driver set the handle when bytes arrive. The handle is
             // auto-reset, so each wait consumes one signal.
             Driver.SetEventNotification(1, waithandle);
