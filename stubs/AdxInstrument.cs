@@ -77,7 +77,7 @@ namespace Norletec.Instruments.Drivers
                 ["sys.cmd"] = (a, v) => Item(commands.Keys.ToList(), a[0]),
                 ["sys.info"] = (a, v) => "ADX-SIM;100001;M-01;1.0.0;A;" + typeof(AdxInstrument).Assembly.GetName().Version,
                 ["sys.status"] = (a, v) => Status().ToString("X16"),
-                ["sys.statusname"] = (a, v) => int.Parse(a[0]) < 64 ? (Item(statusNames, a[0]) == None ? "tbd" : Item(statusNames, a[0])) : None,
+                ["sys.statusname"] = (a, v) => int.Parse(a[0]) < statusNames.Length ? Item(statusNames, a[0]) : int.Parse(a[0]) < 64 ? "tbd" : None,
                 ["sys.reset"] = (a, v) => Restart(1),
                 ["sys.boot"] = (a, v) => { bootEnd = DateTime.Now.AddMilliseconds(BootTime); return Restart(2); },
                 ["store.name"] = (a, v) => Item(stores.Select(w => $"{w.Key};{w.Value.Remarks};{w.Value.MinEventCount}").ToList(), a[0]),

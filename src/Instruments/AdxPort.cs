@@ -42,8 +42,6 @@ namespace Norletec.Instruments
             return new AdxPort(Channel.Create(name, baudrate, 8));
         }
 
-        public static IReadOnlyList<string> PortNames => Channel.GetPortNames();
-
         public string AdxName => channel.PortName;
         public string PortName => channel.PortName;
         public uint Baudrate => channel.PortBaudrate;

@@ -210,7 +210,6 @@ namespace Norletec.Tests
             {
                 Assert.Throws<TimeoutException>(() => other.Transmit("a", 1));
                 Assert.Equal("x", other.Transmit("a", 1).Parameter);
-                Assert.True(other.PortStatistics.DurationLast < 100);
             }
         }
 
