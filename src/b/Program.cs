@@ -33,6 +33,10 @@ namespace b
             ProgramPage[] pages = new ProgramPage[]
             {
                 new Norletec.User.PageFirmware() { PageTitleText = Application.TitleFirmware },
+                new Norletec.Instruments.Forms.Pages.PageConsole(),
+                new Norletec.Instruments.Forms.Pages.PageDeviceStorage(),
+                new Norletec.Instruments.Forms.Pages.PageDeviceUnitTest(),
+                new Norletec.Instruments.Forms.Pages.PageDeviceXXX(),
             };
             Norletec.Framework.Manager.AddPages(pages);
 
