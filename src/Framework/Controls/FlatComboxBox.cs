@@ -20,7 +20,7 @@ namespace Norletec.Framework.Controls
         {
             AutoSize = true;
             comboBox.FlatStyle = FlatStyle.Flat;
-            comboBox.Dock = DockStyle.Fill;
+            comboBox.Dock = DockStyle.Top;
             comboBox.Font = XFonts.Large.GetFont();
             comboBox.KeyPress += (s, e) => EditFieldKeyPress?.Invoke(this, e);
             comboBox.MeasureItem += (s, e) => e.ItemHeight = comboBox.Font.Height + 6;

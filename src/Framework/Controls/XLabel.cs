@@ -49,6 +49,27 @@ namespace Norletec.Framework.Controls
             LinkColor = XColors.LinkColor.GetColor();
         }
 
+        private static readonly bool isMono = System.Type.GetType("Mono.Runtime") != null;
+
+        /// <summary>
+        /// Mono draws the link text of a label not aligned top-left outside the label, so there the
+        /// text stays top-left.
+        /// </summary>
+        public override System.Drawing.ContentAlignment TextAlign
+        {
+            get { return base.TextAlign; }
+            set { if (!isMono) base.TextAlign = value; }
+        }
+
+        /// <summary>
+        /// Mono draws no link text in a label lower than its font, so there it is at least as high.
+        /// </summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            if (isMono) height = System.Math.Max(height, Font.Height);
+            base.SetBoundsCore(x, y, width, height, specified);
+        }
+
         [Category("NORLETEC System properties")]
         [DefaultValue(XFonts.Normal)]
         public XFonts XFont

@@ -20,6 +20,7 @@ namespace Norletec.Framework.Controls
             BorderStyle = BorderStyle.None;
             IntegralHeight = false;
             DrawMode = DrawMode.OwnerDrawFixed;
+            ForeColor = XColors.ForeColor.GetColor();
             XFont = xFont;
         }
 

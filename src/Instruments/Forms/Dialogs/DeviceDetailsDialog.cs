@@ -31,7 +31,8 @@ namespace Norletec.Instruments.Forms.Dialogs
             AddRow("Address:", device.Address.IpString);
 
             XButton buttonClose = new XButton { Text = "Close", Size = new Size(100, 30), DialogResult = DialogResult.OK, Anchor = AnchorStyles.Right };
-            layout.Controls.Add(buttonClose, 1, layout.RowCount);
+            layout.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
+            layout.Controls.Add(buttonClose, 1, layout.RowCount++);
             AcceptButton = CancelButton = buttonClose;
 
             ClientSize = new Size(480, 340);
@@ -42,8 +43,9 @@ namespace Norletec.Instruments.Forms.Dialogs
         private void AddRow(string label, string value)
         {
             int row = layout.RowCount++;
+            layout.RowStyles.Add(new RowStyle(SizeType.AutoSize));
             layout.Controls.Add(new XLabel { Text = label, AutoSize = true, Anchor = AnchorStyles.Left }, 0, row);
-            layout.Controls.Add(new XTextEditBox { Text = value, XReadOnly = true, XBackColor = XColors.BackColor, XFrameStyle = XFrameStyles.Bottom, Dock = DockStyle.Fill }, 1, row);
+            layout.Controls.Add(new XTextEditBox { Text = value, XReadOnly = true, XBackColor = XColors.BackColor, XFrameStyle = XFrameStyles.Bottom, Dock = DockStyle.Top, AutoSize = true }, 1, row);
         }
     }
 }

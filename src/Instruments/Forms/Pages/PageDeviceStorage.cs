@@ -555,7 +555,7 @@ namespace Norletec.Instruments.Forms.Pages
 
 					// Select first storage
 					Store = ActiveDevice.Stores.Items[0];
-					xListBoxSelection.SelectedItem = ActiveDevice.Stores.Items[0];
+					xListBoxSelection.SelectedItem = ActiveDevice.Stores.Items[0].Name;
 
 					UpdateSelected();
 
