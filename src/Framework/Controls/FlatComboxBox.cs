@@ -23,7 +23,8 @@ namespace Norletec.Framework.Controls
             comboBox.Dock = DockStyle.Top;
             comboBox.Font = XFonts.Large.GetFont();
             comboBox.KeyPress += (s, e) => EditFieldKeyPress?.Invoke(this, e);
-            comboBox.MeasureItem += (s, e) => e.ItemHeight = comboBox.Font.Height + 6;
+            comboBox.ItemHeight = comboBox.Font.Height + 6;
+            comboBox.MeasureItem += (s, e) => e.ItemHeight = comboBox.ItemHeight;
             comboBox.DrawItem += ComboBox_DrawItem;
             Controls.Add(comboBox);
             XBackColor = xBackColor;

@@ -61,6 +61,12 @@ namespace Norletec.Instruments.Forms.Dialogs
         /// </summary>
         public AdxPort AdxPortSelected { get; private set; }
 
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            comboBaudrate.Select(0, 0);
+        }
+
         private void buttonOk_Click(object sender, EventArgs e)
         {
             try
