@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using Norletec.Xml;
 
@@ -11,7 +10,7 @@ namespace Norletec.Scripting
     /// </summary>
     public abstract class Script
     {
-        private readonly Stopwatch runTime = new Stopwatch();
+        private readonly System.Diagnostics.Stopwatch runTime = new System.Diagnostics.Stopwatch();
         private ScriptEngine engine;
 
         #region Public Properties

@@ -202,7 +202,7 @@ namespace Norletec.User
                 List<string> list2 = Engine.CollectFiles(fileName);
 
                 CompilerResults value = Engine.Compile(list2, true, false);
-                if (value.Errors.Count == 0)
+                if (!value.Errors.HasErrors)
                 {
                     Script script = Engine.CreateScript(fileName, value.CompiledAssembly);
                     // The script learns where its package was unpacked through its config. The
@@ -369,7 +369,7 @@ namespace Norletec.User
                 OpenFileDialog dlg = new OpenFileDialog();
 
                 dlg.AddExtension = false;
-                string filter = Strings.nFF_FileDialog_FilterTextAll + extension + "|" + extension;
+                string filter = Strings.nFF_FileDialog_FilterTextAll + extension + "|*" + extension;
                 dlg.Filter = filter;
                 dlg.Title = Strings.nFF_FileDialog_SelectFile;
 
@@ -604,7 +604,7 @@ namespace Norletec.User
             }
         }
         /// <summary>
-        /// The only button is relabelled Abort and tagged Ignore. If showing the dialog throws,
+        /// The only button is relabelled Abort and tagged Cancel. If showing the dialog throws,
         /// None is returned, which callers treat as "do not abort".
         /// </summary>
         private DialogResult OnAskPageLeave()
@@ -619,7 +619,7 @@ namespace Norletec.User
                 ds.HintsText = string.Empty;
 
                 ds.Buttons[0].Text = Strings.nFF_Abort;
-                ds.Buttons[0].Tag = DialogResult.Ignore;
+                ds.Buttons[0].Tag = DialogResult.Cancel;
 
                 DialogResult result = ds.ShowDialog();
                 return result;

@@ -1,7 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Threading;
@@ -72,7 +71,7 @@ namespace Norletec.Tests
             script.ScriptConfigSave();
             engine.Start(script);
 
-            Stopwatch watch = Stopwatch.StartNew();
+            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
             while (!completed && watch.Elapsed < TimeSpan.FromSeconds(20))
             {
                 Application.DoEvents();

@@ -5,9 +5,9 @@ namespace Norletec.Instruments.FirmwareUpdate
         /// <summary>
         /// The security token handed over by the program.
         /// </summary>
-        public static string SecurityToken { get; private set; }
+        public static uint SecurityToken { get; private set; }
 
-        public static void Initialize(string token)
+        public static void Initialize(uint token)
         {
             SecurityToken = token;
         }
