@@ -117,7 +117,7 @@ namespace Norletec.Tests
             string flat = "<a><b x=\"1\" /><c>t</c></a>";
             string formatted = flat.WellFormat();
             Assert.Equal(string.Join(Environment.NewLine, "<a>", "  <b x=\"1\" />", "  <c>t</c>", "</a>"), formatted);
-            Assert.Equal(flat, Helper.RemoveFormat(formatted));
+            Assert.Equal(flat, Xml.Helper.RemoveFormat(formatted));
             Assert.Equal("<a>", "<a>".WellFormat());
 
             string text = null;
