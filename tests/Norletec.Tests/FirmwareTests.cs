@@ -3,24 +3,36 @@ using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Norletec.Framework.Dialogs;
+using Norletec.Framework.Forms;
 using Norletec.Instruments.FirmwareUpdate;
 using Norletec.Scripting;
+using Norletec.User;
 using Xunit;
 
 namespace Norletec.Tests
 {
     using Strings = Norletec.User.Strings;
 
-    public class FirmwareTests
+    public class FirmwareTests : IDisposable
     {
+        private readonly List<string> temp = new List<string>();
+
+        public void Dispose()
+        {
+            foreach (string path in temp)
+                if (File.Exists(path)) File.Delete(path); else if (Directory.Exists(path)) Directory.Delete(path, true);
+        }
+
         private const string Progress = "Notify(\"" + Strings.nFF_Script_Progress + "\", new int[] { 50, 0, 100 });";
 
         /// <summary>
         /// Makes a package of the given entries (name, text) and returns its path.
         /// </summary>
-        private static string MakePackage(params string[] entries)
+        private string MakePackage(params string[] entries)
         {
             string folder = Path.Combine(Path.GetTempPath(), ScriptFirmwareFile.NewGuidText);
             Directory.CreateDirectory(folder);
@@ -29,6 +41,7 @@ namespace Norletec.Tests
             string file = folder + ScriptFirmwareFile.FirmwareFileExtensionV6;
             ZipFile.CreateFromDirectory(folder, file);
             Directory.Delete(folder, true);
+            temp.Add(file);
             return file;
         }
 
@@ -37,10 +50,12 @@ namespace Norletec.Tests
             return "public class Update : Norletec.Scripting.Script { public override void Run() { " + body + " } }";
         }
 
-        private static ScriptFirmwareFile Load(string package)
+        private ScriptFirmwareFile Load(string package)
         {
             ScriptFirmwareFile file = new ScriptFirmwareFile();
-            file.FromFile(Path.Combine(Path.GetTempPath(), ScriptFirmwareFile.NewGuidText), package);
+            string folder = Path.Combine(Path.GetTempPath(), ScriptFirmwareFile.NewGuidText);
+            temp.Add(folder);
+            file.FromFile(folder, package);
             return file;
         }
 
@@ -71,15 +86,48 @@ namespace Norletec.Tests
             script.ScriptConfigSave();
             engine.Start(script);
 
+            PumpUntil(() => completed);
+            owner.Dispose();
+            return actions;
+        }
+
+        private static void PumpUntil(Func<bool> done)
+        {
             System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
-            while (!completed && watch.Elapsed < TimeSpan.FromSeconds(20))
+            while (!done() && watch.Elapsed < TimeSpan.FromSeconds(20))
             {
                 Application.DoEvents();
                 Thread.Sleep(5);
             }
-            Assert.True(completed);
-            owner.Dispose();
-            return actions;
+            Assert.True(done());
+        }
+
+        /// <summary>
+        /// Shows the page in a form and enters it with the given package as its last file.
+        /// </summary>
+        private static PageFirmware EnterPage(string package)
+        {
+            PageFirmware page = new PageFirmware();
+            ThisProgram.Config.Exchange(true, page.ConfigXPath, Strings.LastProgramPageFwUpdateFileCfgKey, ref package);
+            Form form = new Form();
+            form.Controls.Add(page);
+            form.Show();
+            typeof(ProgramPage).GetMethod("DoEnterPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, null);
+            return page;
+        }
+
+        /// <summary>
+        /// The page deletes its unpacked package when it is left.
+        /// </summary>
+        private static void LeavePage(PageFirmware page)
+        {
+            typeof(PageFirmware).GetMethod("OnLeavePage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, null);
+            page.FindForm().Dispose();
+        }
+
+        private static Control Find(Control page, string name)
+        {
+            return page.Controls.Find(name, true)[0];
         }
 
         [Fact]
@@ -123,17 +171,72 @@ namespace Norletec.Tests
         }
 
         [Fact]
-        public void AnAbortRequestedWhileTheScriptRunsEndsItAtItsNextNotifyAndAFaultEndsInTheErrorState()
+        public void AScriptThatFailsEndsInTheErrorState()
         {
-            ScriptFirmwareFile looping = Load(MakePackage(Strings.DefaultScriptName, ScriptText("while (true) { " + Progress + " System.Threading.Thread.Sleep(10); }")));
-            List<string> aborted = Run(looping, (engine, e) =>
-            {
-                if (e.Action == Strings.nFF_Script_Progress) engine.RequestAbort = true;
-            });
-            Assert.Equal(new[] { Strings.nFF_Script_STATE_RUNNING, Strings.nFF_Script_Progress, Strings.nFF_Script_STATE_ABORTED }, aborted);
-
             ScriptFirmwareFile failing = Load(MakePackage(Strings.DefaultScriptName, ScriptText("throw new System.IO.IOException(\"port\");")));
             Assert.Equal(new[] { Strings.nFF_Script_STATE_RUNNING, Strings.nFF_Script_STATE_ERROR }, Run(failing));
+        }
+
+        [Fact]
+        public void ThePageShowsTheMissingFileAndThePackageWithoutScriptInTheirTexts()
+        {
+            string missing = Path.Combine(Path.GetTempPath(), ScriptFirmwareFile.NewGuidText + ScriptFirmwareFile.FirmwareFileExtensionV6);
+            PageFirmware page = EnterPage(missing);
+            Assert.Equal(Strings.nFF_File_NotExists, Find(page, "labelFileState").Text);
+            PumpUntil(() => Find(page, "textFile").Text == Path.GetFileName(missing));
+            Assert.Equal(System.Drawing.Color.Red, Find(page, "textFile").Controls[0].ForeColor);
+            LeavePage(page);
+
+            page = EnterPage(MakePackage(ScriptFirmwareFile.DeviceInfoFileName, "ADX-100"));
+            Assert.Equal(Strings.NoDriverMessage, Find(page, "labelFileState").Text);
+            PumpUntil(() => Find(page, "textDevice").Text == Strings.nFF_File_Empty);
+            LeavePage(page);
+        }
+
+        [Fact]
+        public void ThePageRunsThePackagesScriptThatHasWarningsOnlyAndShowsItsActionAndProgress()
+        {
+            string body = "int unused; Notify(\"" + Strings.nFF_Script_SetAction + "\", \"Flashing \" + System.IO.File.ReadAllText(System.IO.Path.Combine(ScriptConfig[\""
+                + Strings.nFF_Script_Config_Folder + "\"], \"Device.txt\"))); " + Progress;
+            PageFirmware page = EnterPage(MakePackage(Strings.DefaultScriptName, ScriptText(body), ScriptFirmwareFile.DeviceInfoFileName, "ADX-100",
+                ScriptFirmwareFile.FirmwareInfosFileName, "<p>Notes</p>"));
+            Assert.True(Find(page, "buttonInfo").Visible);
+            PumpUntil(() => Find(page, "textDevice").Text == "ADX-100" && Find(page, "buttonStart").Enabled);
+
+            ((Button)Find(page, "buttonStart")).PerformClick();
+            PumpUntil(() => Find(page, "labelAction").Text == "Flashing ADX-100" && Find(page, "buttonStart").Text == Strings.nFF_Start);
+            Assert.Equal(50, ((ProgressBar)Find(page, "progressBar")).Value);
+            LeavePage(page);
+        }
+
+        [Fact]
+        public void PressingTheButtonWhileTheScriptRunsAsksAndItsAbortEndsTheScript()
+        {
+            PageFirmware page = EnterPage(MakePackage(Strings.DefaultScriptName,
+                ScriptText("while (true) { Notify(\"" + Strings.nFF_Script_SetAction + "\", \"Flashing\"); System.Threading.Thread.Sleep(10); }")));
+            Button start = (Button)Find(page, "buttonStart");
+            PumpUntil(() => start.Enabled);
+            start.PerformClick();
+            PumpUntil(() => start.Text == Strings.nFF_Abort);
+
+            string question = null;
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer() { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (!(form is DialogStandard dialog)) continue;
+                    answer.Stop();
+                    question = dialog.MessageText;
+                    dialog.Buttons[0].PerformClick();
+                    return;
+                }
+            };
+            answer.Start();
+            start.PerformClick();
+            Assert.Equal(Strings.nFF_Question_AbortRunningScript, question);
+            PumpUntil(() => start.Text == Strings.nFF_Start);
+            LeavePage(page);
         }
     }
 }

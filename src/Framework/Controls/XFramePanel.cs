@@ -124,6 +124,12 @@ namespace Norletec.Framework.Controls
             set { textBox.Multiline = value; textBox.ScrollBars = value ? ScrollBars.Vertical : ScrollBars.None; }
         }
 
+        protected override void OnForeColorChanged(System.EventArgs e)
+        {
+            base.OnForeColorChanged(e);
+            textBox.ForeColor = ForeColor;
+        }
+
         public override Size GetPreferredSize(Size proposedSize)
         {
             if (textBox.Multiline) return base.GetPreferredSize(proposedSize);

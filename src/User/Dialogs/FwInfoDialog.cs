@@ -22,7 +22,13 @@ namespace Norletec.User.Dialogs
             textInfo.Dock = DockStyle.Fill;
             textInfo.XMultiLine = true;
             textInfo.XReadOnly = true;
+            XButton buttonClose = new XButton() { Text = "OK", DialogResult = DialogResult.OK, Size = new Size(100, 32) };
+            FlowLayoutPanel panelButtons = new FlowLayoutPanel() { Dock = DockStyle.Bottom, Height = 44, FlowDirection = FlowDirection.RightToLeft };
+            panelButtons.Controls.Add(buttonClose);
             Controls.Add(textInfo);
+            Controls.Add(panelButtons);
+            AcceptButton = CancelButton = buttonClose;
+            ActiveControl = buttonClose;
         }
 
         public string InfoName
