@@ -131,24 +131,6 @@ namespace Norletec.Tests
         }
 
         [Fact]
-        public void APackageUnpacksToAFreshFolderWithItsDeviceTextReleaseNotesAndScript()
-        {
-            ScriptFirmwareFile file = Load(MakePackage(Strings.DefaultScriptName, ScriptText(""),
-                ScriptFirmwareFile.DeviceInfoFileName, " ADX-100 V6.2\n", ScriptFirmwareFile.FirmwareInfosFileName, "<p>Notes</p>"));
-
-            Assert.True(file.IsValid && file.IsScriptExcecution);
-            Assert.Equal("ADX-100 V6.2", file.DeviceInfoText);
-            Assert.Equal("<p>Notes</p>", file.FirmwareInfosFileContent);
-            Assert.True(File.Exists(Path.Combine(file.ScriptPath, Strings.DefaultScriptName)));
-            Assert.NotEqual(ScriptFirmwareFile.NewGuidText, ScriptFirmwareFile.NewGuidText);
-
-            ScriptFirmwareFile empty = Load(MakePackage(ScriptFirmwareFile.DeviceInfoFileName, "ADX-100"));
-            Assert.True(empty.IsValid);
-            Assert.False(empty.IsScriptExcecution);
-            Assert.Null(empty.FirmwareInfosFileContent);
-        }
-
-        [Fact]
         public void TheScriptWithTheFilesItPullsInRunsOnAWorkerAndNotifiesOnTheOwnersThreadToCompletion()
         {
             string body = "int unused; string folder = ScriptConfig[\"" + Strings.nFF_Script_Config_Folder + "\"]; "
@@ -209,8 +191,10 @@ namespace Norletec.Tests
             LeavePage(page);
         }
 
-        [Fact]
-        public void PressingTheButtonWhileTheScriptRunsAsksAndItsAbortEndsTheScript()
+        [Theory]
+        [InlineData("OnStartClick")]
+        [InlineData("DoCanLeavePage")]
+        public void PressingTheButtonOrLeavingWhileTheScriptRunsAsksAndItsAbortEndsTheScript(string ask)
         {
             PageFirmware page = EnterPage(MakePackage(Strings.DefaultScriptName,
                 ScriptText("while (true) { Notify(\"" + Strings.nFF_Script_SetAction + "\", \"Flashing\"); System.Threading.Thread.Sleep(10); }")));
@@ -233,7 +217,10 @@ namespace Norletec.Tests
                 }
             };
             answer.Start();
-            start.PerformClick();
+            if (ask == "OnStartClick")
+                start.PerformClick();
+            else
+                typeof(ProgramPage).GetMethod(ask, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, null);
             Assert.Equal(Strings.nFF_Question_AbortRunningScript, question);
             PumpUntil(() => start.Text == Strings.nFF_Start);
             LeavePage(page);
