@@ -185,10 +185,8 @@ namespace Norletec.Instruments.Hartbus
             buffer.AddRange(preambles);
             buffer.Add((byte)_Delimiter);
             buffer.AddRange(_Address.GetBytes());
-            // The command byte comes before the expansion bytes here, but the parser reads the
-            // expansion first. The two orders agree only when there are no expansion bytes.
-            buffer.Add(_Command);
             buffer.AddRange(_ExpansionBytes);
+            buffer.Add(_Command);
             buffer.Add((byte)((null == _DataBytes) ? 0 : _DataBytes.Length));
             buffer.AddRange(_DataBytes);
 

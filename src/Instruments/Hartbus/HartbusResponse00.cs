@@ -47,7 +47,7 @@ namespace Norletec.Instruments.Hartbus
         #region Methods
 
         /// <summary>
-        /// The reply must carry exactly 20 data bytes, since 2 + 20 = 22, and offset 2 must hold
+        /// The reply must carry exactly 24 data bytes, since 24 - 2 = 22, and offset 2 must hold
         /// 0xFE.
         /// </summary>
         public override bool IsValid()
@@ -57,7 +57,7 @@ namespace Norletec.Instruments.Hartbus
             int[] cmdlengths = { 22 };
             // The list form makes it easy to accept several lengths later. Any other length makes
             // the reply invalid.
-            valid &= cmdlengths.Contains(2 + DataLength);
+            valid &= cmdlengths.Contains(DataLength - 2);
 
             valid &= (0xfe == MagicNumber);
 

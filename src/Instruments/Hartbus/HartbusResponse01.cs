@@ -30,14 +30,14 @@ namespace Norletec.Instruments.Hartbus
         #region Methods
 
         /// <summary>
-        /// Accepts only 2 + DataLength == 5, so DataLength must be 3.
+        /// Accepts only DataLength - 2 == 5, so DataLength must be 7.
         /// </summary>
         public override bool IsValid()
         {
             bool valid = true;
 
             int[] cmdlengths = { 7 - 2 };
-            valid &= cmdlengths.Contains(2 + DataLength);
+            valid &= cmdlengths.Contains(DataLength - 2);
 
             return valid;
         }

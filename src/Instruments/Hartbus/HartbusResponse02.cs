@@ -30,14 +30,14 @@ namespace Norletec.Instruments.Hartbus
         #region Methods
 
         /// <summary>
-        /// Accepts only 2 + DataLength == 8, so DataLength must be 6.
+        /// Accepts only DataLength - 2 == 8, so DataLength must be 10.
         /// </summary>
         public override bool IsValid()
         {
             bool valid = true;
 
             int[] cmdlengths = { 10 - 2 };
-            valid &= cmdlengths.Contains(2 + DataLength);
+            valid &= cmdlengths.Contains(DataLength - 2);
 
             return valid;
         }

@@ -41,14 +41,14 @@ namespace Norletec.Instruments.Hartbus
         #region Methods
 
         /// <summary>
-        /// Accepts only data lengths of 7, 12, 17 or 22 bytes (2 + DataLength in {9, 14, 19, 24}).
+        /// Accepts only data lengths of 11, 16, 21 or 26 bytes (DataLength - 2 in {9, 14, 19, 24}).
         /// </summary>
         public override bool IsValid()
         {
             bool valid = true;
 
             int[] cmdlengths = { 9, 14, 19, 24 };
-            valid &= cmdlengths.Contains(2 + DataLength);
+            valid &= cmdlengths.Contains(DataLength - 2);
 
             return valid;
         }
