@@ -1,0 +1,4 @@
+namespace Norletec.Instruments.Modbus
+{
+	public enum ModbusMode { Ascii, Rtu }
+}
