@@ -18,7 +18,7 @@ namespace Norletec.Instruments
         /// <summary>
         /// Silence in ms after which a reply counts as whole.
         /// </summary>
-        private const int ReplyGap = 20;
+        private const int ReplyGap = 5;
 
         private Channel channel;
         private bool rtsState;
@@ -41,8 +41,6 @@ namespace Norletec.Instruments
             }
             return new AdxPort(Channel.Create(name, baudrate, 8));
         }
-
-        public static IReadOnlyList<string> PortNames => Channel.GetPortNames();
 
         public string AdxName => channel.PortName;
         public string PortName => channel.PortName;
