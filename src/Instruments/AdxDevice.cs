@@ -126,7 +126,7 @@ namespace Norletec.Instruments
 			byte[] frame = sendM.ByteSerialize().ToArray();
 			for (int i = 0; i < tries; i++)
 			{
-				Stopwatch sw = Stopwatch.StartNew();
+				var sw = System.Diagnostics.Stopwatch.StartNew();
 				Port.ClearBuffers();
 				Port.Write(frame);
 				var received = new List<byte>();

@@ -70,7 +70,7 @@ namespace Norletec.Instruments
 			AdxDevice device = Owner.Owner;
 			IsComplete = HasError = false;
 			Trace = new List<AdxDeviceUnitTestTrace>();
-			Stopwatch sw = Stopwatch.StartNew();
+			var sw = System.Diagnostics.Stopwatch.StartNew();
 			try
 			{
 				device.TransmitTimeout = (uint)timeout_s * 1000;

@@ -99,7 +99,7 @@ namespace Norletec.Instruments
             this.value = value;
         }
 
-        public string IpString => string.Join(".", BitConverter.GetBytes(value).Reverse());
+        public string IpString => string.Join(".", Enumerable.Reverse(BitConverter.GetBytes(value)));
 
         public static bool TryParse(string text, out AdxAddress address)
         {

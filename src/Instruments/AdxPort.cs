@@ -90,7 +90,7 @@ namespace Norletec.Instruments
         {
             if (!IsOpen) throw new InvalidOperationException(AdxName + NorletecResources.Error_PortNotOpen);
             var received = new List<byte>();
-            Stopwatch sw = Stopwatch.StartNew();
+            var sw = System.Diagnostics.Stopwatch.StartNew();
             long last = 0;
             while (true)
             {

@@ -16,7 +16,7 @@ namespace Norletec.Tests
         public void TheDeviceReadsInputRegistersAndDiagnosticsFromTheSlave(ModbusMode mode, int databits)
         {
             var slave = new ModbusSlave(7, mode);
-            slave.Hold(0, BitConverter.GetBytes(21.5f).Reverse().ToArray());
+            slave.Hold(0, Enumerable.Reverse(BitConverter.GetBytes(21.5f)).ToArray());
             slave.Hold(2, 0x12, 0x34, 0x56, 0x78);
             slave.Hold(4, Encoding.ASCII.GetBytes("NT-4711"));
             FTD2XX.Attach("ADX1", slave);

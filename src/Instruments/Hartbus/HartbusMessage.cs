@@ -317,7 +317,7 @@ namespace Norletec.Instruments.Hartbus
 
         public static byte[] ReverseBytes(byte[] data)
         {
-            return data.Reverse().ToArray();
+            return Enumerable.Reverse(data).ToArray();
         }
 
         #endregion        
