@@ -3,20 +3,20 @@ using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Norletec.Framework.Dialogs;
-using Norletec.Framework.Forms;
 using Norletec.Instruments.FirmwareUpdate;
 using Norletec.Scripting;
 using Norletec.User;
+using Norletec.Xml;
 using Xunit;
 
 namespace Norletec.Tests
 {
     using Strings = Norletec.User.Strings;
 
+    [Collection("MainWindow")]
     public class FirmwareTests : IDisposable
     {
         private readonly List<string> temp = new List<string>();
@@ -108,11 +108,13 @@ namespace Norletec.Tests
         private static PageFirmware EnterPage(string package)
         {
             PageFirmware page = new PageFirmware();
-            ThisProgram.Config.Exchange(true, page.ConfigXPath, Strings.LastProgramPageFwUpdateFileCfgKey, ref package);
+            XmlConfig config = new XmlConfig(package + ".config.xml");
+            config.Exchange(true, page.ConfigXPath, Strings.LastProgramPageFwUpdateFileCfgKey, ref package);
             Form form = new Form();
             form.Controls.Add(page);
             form.Show();
-            typeof(ProgramPage).GetMethod("DoEnterPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, null);
+            FrameworkTests.Call(page, "OnConfig", config, false, page.ConfigXPath);
+            FrameworkTests.Call(page, "OnEnterPage", true);
             return page;
         }
 
@@ -121,7 +123,7 @@ namespace Norletec.Tests
         /// </summary>
         private static void LeavePage(PageFirmware page)
         {
-            typeof(PageFirmware).GetMethod("OnLeavePage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, null);
+            FrameworkTests.Call(page, "OnLeavePage");
             page.FindForm().Dispose();
         }
 
@@ -220,7 +222,7 @@ namespace Norletec.Tests
             if (ask == "OnStartClick")
                 start.PerformClick();
             else
-                typeof(ProgramPage).GetMethod(ask, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, null);
+                FrameworkTests.Call(page, ask);
             Assert.Equal(Strings.nFF_Question_AbortRunningScript, question);
             PumpUntil(() => start.Text == Strings.nFF_Start);
             LeavePage(page);
