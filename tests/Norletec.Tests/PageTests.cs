@@ -21,8 +21,9 @@ namespace Norletec.Tests
     /// <summary>
     /// The instrument pages on the stand-in instrument of ADX0, each shown in a window of its own
     /// and joined to a main window for its footer; handlers are called as the controls call them.
+    /// The main window collection runs alone, so ADX0 and the open dialogs are the tests' own.
     /// </summary>
-    [Collection("ADX0")]
+    [Collection("MainWindow")]
     public class PageTests : IDisposable
     {
         private const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
@@ -41,6 +42,7 @@ namespace Norletec.Tests
             Device = null;
             host.Dispose();
             mainForm.Dispose();
+            ThisProgram.MainForm = null;
         }
 
         private static AdxDevice Device
