@@ -8,3 +8,5 @@ namespace Norletec.Framework.Extensions { }
 namespace Norletec.Framework.Linq { }
 namespace Norletec.Instruments.Adx { }
 namespace Norletec.Instruments.Framework { }
+namespace Norletec.Collections { }
+namespace Norletec.Text { }

@@ -258,5 +258,3 @@ namespace Norletec.Instruments
 		}
 	}
 }
-
-namespace Norletec.Collections { }

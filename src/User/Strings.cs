@@ -77,7 +77,3 @@ namespace Norletec.User
         public const string nFF_Script_STATE_ERROR = "STATE_ERROR";
     }
 }
-
-namespace Norletec.Text
-{
-}
