@@ -58,7 +58,7 @@ def serve(fd):
             if alen == 5 and (((addr[0] & 0x3F) << 8 | addr[1]) != DEVTYPE & 0x3FFF or int.from_bytes(addr[2:], 'big') != UID): continue
             r = answer(cmd, data)
             body = bytes([r if isinstance(r, int) else 0, 0]) + (b'' if isinstance(r, int) else r)
-            reply = bytes([delim & 0x80 | 6]) + addr + frame[1 + alen:at - i] + bytes([cmd, len(body)]) + body
+            reply = bytes([delim & 0xE0 | 6]) + addr + frame[1 + alen:at - i] + bytes([cmd, len(body)]) + body
             chk = 0
             for b in reply: chk ^= b
             os.write(fd, b'\xff' * 5 + reply + bytes([chk]))

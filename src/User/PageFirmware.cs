@@ -543,7 +543,8 @@ namespace Norletec.User
         /// <summary>
         /// para is {value, min, max}, where -1 for min or max keeps the current bound. For example,
         /// {40, -1, -1} sets 40 in the existing range, while {-1, 0, 100} only starts the marquee.
-        /// The value is assigned before the bounds are changed.
+        /// The bounds are changed before the value is assigned, so the value may lie outside the
+        /// previous range.
         /// </summary>
         private void UpdateProgress(int[] para)
         {
@@ -558,11 +559,11 @@ namespace Norletec.User
                     else
                     {
                         progressBar.Style = ProgressBarStyle.Blocks;
-                        progressBar.Value = para[0];
                         if (-1 != para[1])
                             progressBar.Minimum = para[1];
                         if (-1 != para[2])
                             progressBar.Maximum = para[2];
+                        progressBar.Value = para[0];
                     }
                 };
 

@@ -181,7 +181,8 @@ namespace Norletec.Tests
         public void ThePageRunsThePackagesScriptThatHasWarningsOnlyAndShowsItsActionAndProgress()
         {
             string body = "int unused; Notify(\"" + Strings.nFF_Script_SetAction + "\", \"Flashing \" + System.IO.File.ReadAllText(System.IO.Path.Combine(ScriptConfig[\""
-                + Strings.nFF_Script_Config_Folder + "\"], \"Device.txt\"))); " + Progress;
+                + Strings.nFF_Script_Config_Folder + "\"], \"Device.txt\"))); " + Progress
+                + " Notify(\"" + Strings.nFF_Script_Progress + "\", new int[] { 150, 0, 200 });";
             PageFirmware page = EnterPage(MakePackage(Strings.DefaultScriptName, ScriptText(body), ScriptFirmwareFile.DeviceInfoFileName, "ADX-100",
                 ScriptFirmwareFile.FirmwareInfosFileName, "<p>Notes</p>"));
             Assert.True(Find(page, "buttonInfo").Visible);
@@ -189,7 +190,8 @@ namespace Norletec.Tests
 
             ((Button)Find(page, "buttonStart")).PerformClick();
             PumpUntil(() => Find(page, "labelAction").Text == "Flashing ADX-100" && Find(page, "buttonStart").Text == Strings.nFF_Start);
-            Assert.Equal(50, ((ProgressBar)Find(page, "progressBar")).Value);
+            Assert.Equal(150, ((ProgressBar)Find(page, "progressBar")).Value);
+            Assert.Equal(200, ((ProgressBar)Find(page, "progressBar")).Maximum);
             LeavePage(page);
         }
 

@@ -307,8 +307,10 @@ namespace Norletec.Tests
             var items = new Collection<MenuPanelItem>();
             Call(page, "OnMenuInitialize", items);
             Assert.Equal("Read measurement", items[1].Text);
+            Click(page, "linkClear_Click");
             typeof(MenuPanelItem).GetMethod("OnClick", All).Invoke(items[1], null);
-            Assert.Equal(new[] { "power", "sensor", "pump" }, Device.Modules.Items.Select(m => m.Name));
+            Assert.Equal(new[] { "power: voltage=24 V, current=0.35 A", "sensor: temperature=21.5 C, pressure=1013.2 hPa", "pump: speed=1200 rpm" },
+                console.Lines.Take(3));
         }
 
         [Fact]

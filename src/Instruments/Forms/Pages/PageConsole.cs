@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Norletec.Framework.Linq;
 using Norletec.Instruments;
 using Norletec.Instruments.Adx;
+using Norletec.Measurement;
 using Norletec.Framework;
 using Norletec.Framework.Controls;
 using Norletec.Framework.Forms;
@@ -277,8 +278,12 @@ namespace Norletec.Instruments.Forms.Pages
 
                 if (!PageDeviceBase.ActiveDevice.IsConnected) PageDeviceBase.ActiveDevice.Connect();
 
-                // Read measurement information
-                PageDeviceBase.ActiveDevice.Meas.FromDevice();
+                // Read measurement information and show one line a module row
+                foreach (MeasRow row in PageDeviceBase.ActiveDevice.Meas.FromDevice())
+                {
+                    this.rtbConsole.AppendMessage(row.Name + ": " + string.Join(", ", row), false);
+                    this.rtbConsole.AppendNewLine();
+                }
             }
             catch (Exception ex)
             {
