@@ -1,4 +1,5 @@
 using System.Data.SqlTypes;
+using System.Globalization;
 
 namespace Norletec.Xml
 {
@@ -14,7 +15,7 @@ namespace Norletec.Xml
 
         public override bool TryFormat(ref string xmltext)
         {
-            xmltext = Value.ToString();
+            xmltext = Value.ToString(CultureInfo.InvariantCulture);
             return true;
         }
 
@@ -22,9 +23,9 @@ namespace Norletec.Xml
         {
             try
             {
-                // Parse uses the current culture and throws on null, empty, non-numeric or
+                // Parse uses the invariant culture and throws on null, empty, non-numeric or
                 // out-of-range text; any failure returns false and leaves Value unchanged.
-                Value = int.Parse(xmltext);
+                Value = int.Parse(xmltext, CultureInfo.InvariantCulture);
                 return true;
             }
             catch

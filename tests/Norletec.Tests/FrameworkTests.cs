@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
@@ -35,6 +36,9 @@ namespace Norletec.Tests
         {
             public readonly List<string> Calls = new List<string>();
             public bool AllowLeave = true;
+            public bool Initialized;
+            protected override void OnPageInitialize() => Initialized = true;
+            protected override void OnMenuInitialize(Collection<MenuPanelItem> menuitems) => menuitems.Add(new MenuPanelItem { Text = "page item" });
             protected override bool CanEnterPage() { Calls.Add("CanEnter"); return true; }
             protected override void OnEnterPage(bool firsttime) => Calls.Add("Enter" + (firsttime ? "First" : ""));
             protected override bool CanLeavePage() { Calls.Add("CanLeave"); return AllowLeave; }
@@ -82,6 +86,7 @@ namespace Norletec.Tests
             MainForm form = ShowMainForm(first, second);
             Assert.Same(form, ThisProgram.MainForm);
             Assert.Same(first, form.ActivePage);
+            Assert.True(first.Initialized && second.Initialized);
             Assert.Equal(new[] { "CanEnter", "EnterFirst" }, first.Calls);
 
             first.AllowLeave = false;
@@ -130,6 +135,38 @@ namespace Norletec.Tests
         }
 
         [Fact]
+        public void WithoutAnActivePageTheSidebarHidesThePageButtons()
+        {
+            var page = new RecordingPage { PageTitleText = "page" };
+            MainForm form = ShowMainForm(page);
+            MenuPanel sidebar = Field<MenuPanel>(form, "m_SidebarMenu");
+            Button[] buttons = Field<Button[]>(sidebar, "pageButtons");
+            sidebar.Visible = false;
+            sidebar.Visible = true;
+            Assert.Equal("page item", Array.Find(buttons, b => b.Visible).Text);
+
+            Field<Panel>(form, "m_Pages").Controls.Clear();
+            sidebar.Visible = false;
+            sidebar.Visible = true;
+            Assert.DoesNotContain(buttons, b => b.Visible);
+            form.SwitchPage(page);
+            form.Close();
+        }
+
+        [Fact]
+        public void ScalingAControlAddedAfterLoadScalesItFromItsOwnSize()
+        {
+            var form = new DpiAwareBaseForm();
+            form.Show();
+            typeof(DpiAwareBaseForm).GetField("m_currentDpi", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 192f);
+            var button = new Button { Size = new Size(40, 20) };
+            form.Controls.Add(button);
+            form.ScaleControls(button);
+            Assert.Equal(new Size(80, 40), button.Size);
+            form.Close();
+        }
+
+        [Fact]
         public void FooterStatusTextsSetTheFootersColourByTheirCategory()
         {
             var page = new RecordingPage { PageTitleText = "page" };
@@ -148,6 +185,8 @@ namespace Norletec.Tests
         {
             var host = new Form();
             var combo = new XComboControl { DataSource = new[] { "alpha", "beta", "gamma" } };
+            string closedWith = null;
+            combo.DropDownClosed += (s, e) => closedWith = combo.Text;
             host.Controls.Add(combo);
             host.Show();
             var timer = new Timer { Interval = 200 };
@@ -169,7 +208,9 @@ namespace Norletec.Tests
             Assert.Equal("beta", combo.Text);
             Assert.Equal(1, combo.SelectedIndex);
             Assert.Equal("beta", combo.SelectedItem);
+            Assert.Equal("beta", closedWith);
             host.Close();
+            Assert.True(Field<XListDialog>(combo, "mList").IsDisposed);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using Norletec.Xml;
 using Xunit;
@@ -33,6 +34,28 @@ namespace Norletec.Tests
             Assert.Equal(new Point(3, 4), location2);
             Assert.Equal(115200u, baud2);
             Assert.Equal("kept", missing);
+        }
+
+        [Fact]
+        public void NumbersAreWrittenAndReadInvariantlyUnderACultureWithItsOwnMinusSign()
+        {
+            CultureInfo previous = CultureInfo.CurrentCulture;
+            var culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            culture.NumberFormat.NegativeSign = "\u2212";
+            try
+            {
+                CultureInfo.CurrentCulture = culture;
+                string text = null;
+                var number = new XmlValueInt(-42);
+                Assert.True(number.TryFormat(ref text));
+                Assert.Equal("-42", text);
+                Assert.True(number.TryParse("-7"));
+                Assert.Equal(-7, number.Value);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = previous;
+            }
         }
     }
 }

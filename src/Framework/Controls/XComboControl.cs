@@ -365,7 +365,7 @@ namespace Norletec.Framework.Controls
         private TableLayoutPanel mPanel;
         /// <summary>
         /// Readonly, so the one dialog instance and its event subscriptions live as long as the
-        /// control.
+        /// control, which disposes it.
         /// </summary>
         private readonly XListDialog mList = new XListDialog();
         private System.ComponentModel.IContainer components = null;
@@ -539,7 +539,7 @@ namespace Norletec.Framework.Controls
                 ld.Location = new Point(r.Left, r.Bottom + 3);
                 ld.StartPosition = FormStartPosition.Manual;
                 ld.XFont = mEdit.XFont;
-                ld.XForeColor = mEdit.XForeColor;
+                ld.XForeColor = XForeColor;
 
                 // The list is modal. The text changes only on OK; a cancel or close leaves the
                 // current text as it was.
@@ -548,6 +548,7 @@ namespace Norletec.Framework.Controls
                 {
                     mEdit.Text = ld.SelectedDisplay;
                 }
+                OnDropDownClosed(this, new EventArgs());
                 // Focus is pulled back to the combo after the modal list closes, so keyboard input
                 // continues here.
                 this.BringToFront();
@@ -619,6 +620,7 @@ namespace Norletec.Framework.Controls
 							{
 								components.Dispose();
 							}
+							mList.Dispose();
 						}
 						base.Dispose( disposing );
         }

@@ -21,11 +21,12 @@ namespace Norletec.Framework.Controls
 				int Width = this.Width;
 				int Height = this.Height;
 
-				Pen pen = new Pen(new SolidBrush(ForeColor), 1f);
+				Pen pen = new Pen(ForeColor, 1f);
 				// Integer halving picks the middle pixel row or column; a square control, where
 				// width equals height, gets a vertical line.
 				if (Width > Height) g.DrawLine(pen, 0, Height / 2, Width, Height / 2);
 				else g.DrawLine(pen, Width / 2, 0, Width / 2, Height);
+				pen.Dispose();
 			}
 			catch (Exception ex)
 			{

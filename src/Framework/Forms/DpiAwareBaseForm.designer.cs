@@ -242,7 +242,13 @@ public class DpiAwareBaseForm : Form
     if (!m_isInitialized) return;
     float scaleFactor = m_currentDpi / m_originalDpi;
     if (Math.Abs(scaleFactor - 1.0f) < 0.01f) return;
-    ApplyControlScaling(control, scaleFactor);
+    // A control added after load has no stored defaults yet, so they are stored here: through
+    // its parent with the control itself, or for its children alone when it has no parent.
+    StoreDefaultConfig(control.Parent ?? control);
+    if (m_configStore.ContainsKey(control))
+    {
+      ApplyControlScaling(control, scaleFactor);
+    }
     ScaleControls(control, scaleFactor);
   }
 

@@ -31,8 +31,9 @@ public class MainForm : DpiAwareBaseForm
     bool maximized = WindowState == FormWindowState.Maximized;
     config.Exchange(write, xpath, "@maxim", ref maximized);
     WindowState = (maximized ? FormWindowState.Maximized : FormWindowState.Normal);
-    Point p = Location;
-    Size s = Size;
+    // A maximized window keeps its normal place and size in RestoreBounds.
+    Point p = maximized ? RestoreBounds.Location : Location;
+    Size s = maximized ? RestoreBounds.Size : Size;
     if (p.X < 0) p = new Point(0, 0);
     if (p.Y < 0) p = new Point(0, 0);
     config.Exchange(write, xpath, "@ploc", ref p);

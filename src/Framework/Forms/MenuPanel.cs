@@ -77,24 +77,21 @@ namespace Norletec.Framework.Forms
                     button.Visible = item != null;
                 }
 
-                // Without an active page the page buttons keep whatever the previous call set,
-                // including an earlier page's items.
-                if (MainForm.ActivePage != null)
-                {
-                    var pageMenu = new Collection<MenuPanelItem>();
-                    MainForm.ActivePage.OnMenuInitialize(pageMenu);
-                    
-                    for (var i = 0; i < pageButtons.Length; i++)
-                    {
-                        var button = pageButtons[i];
-                        // Items past the tenth are dropped; an empty page menu hides all ten
-                        // buttons.
-                        var item = i < pageMenu.Count ? pageMenu[i] : null;
+                // Without an active page the page menu stays empty, so all ten page buttons are
+                // hidden and no earlier page's items stay clickable.
+                var pageMenu = new Collection<MenuPanelItem>();
+                MainForm.ActivePage?.OnMenuInitialize(pageMenu);
 
-                        button.Text = item == null ? string.Empty : item.Text;
-                        button.Tag = item;
-                        button.Visible = item != null;
-                    }
+                for (var i = 0; i < pageButtons.Length; i++)
+                {
+                    var button = pageButtons[i];
+                    // Items past the tenth are dropped; an empty page menu hides all ten
+                    // buttons.
+                    var item = i < pageMenu.Count ? pageMenu[i] : null;
+
+                    button.Text = item == null ? string.Empty : item.Text;
+                    button.Tag = item;
+                    button.Visible = item != null;
                 }
             }
             catch (Exception ex)

@@ -40,10 +40,10 @@ namespace Norletec.Framework.Forms
       ForeColor = XColors.ForeColor.GetColor();
       BackColor = XColors.BackColor.GetColor();
       
-      // The timer is not added to f_pComponents, so Dispose does not stop it. It keeps ticking
-      // every 500 ms for the life of the process, and DoIdle's Parent check is what keeps a
-      // detached page from doing idle work.
-      var oIdleTimer = new Timer();
+      // The timer is added to f_pComponents, so Dispose stops it. Until then it ticks every
+      // 500 ms, and DoIdle's Parent check is what keeps a detached page from doing idle work.
+      f_pComponents = new Container();
+      var oIdleTimer = new Timer(f_pComponents);
       oIdleTimer.Interval = 500;
       // Windows Forms timers raise Tick on the UI thread, so OnIdle may touch controls directly.
       oIdleTimer.Tick += new EventHandler((pObj, pEvent) => DoIdle());
@@ -222,7 +222,7 @@ namespace Norletec.Framework.Forms
     //
     #region Page lifcycle methods
     //
-    protected void OnPageInitialize() { }
+    protected virtual void OnPageInitialize() { }
     protected internal virtual void OnMenuInitialize(Collection<MenuPanelItem> menuitems) { }
     protected virtual bool CanEnterPage() { return true; }
     protected virtual void OnEnterPage(bool firsttime) { }

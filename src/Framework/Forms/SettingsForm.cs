@@ -88,8 +88,8 @@ namespace Norletec.Framework.Forms {
         }
 
         /// <summary>
-        /// Every page is applied and saved. A failure stops the remaining pages but is only logged,
-        /// and the dialog still closes with OK.
+        /// Every page is applied and saved. A failure stops the remaining pages, is logged, and
+        /// the dialog closes without OK.
         /// </summary>
         private void panelMenuHeader_Click(object sender, EventArgs e) {
             try {
@@ -98,11 +98,11 @@ namespace Norletec.Framework.Forms {
                         page.DoApplyChanges();
                         page.DoSaveConfig();
                     }
+                    DialogResult = DialogResult.OK;
                 } catch(Exception ex) {
                     Trace.Exc(ex);
                 }
             } finally {
-                DialogResult = DialogResult.OK;
                 Close();
             }
         }

@@ -18,7 +18,8 @@ public class SplashScreen : Form
     InitializeComponent();
     Instance = this;
     m_Duration = duration;
-    System.Windows.Forms.Timer timer = new Timer();
+    components = new Container();
+    System.Windows.Forms.Timer timer = new Timer(components);
     timer.Interval = Duration * 1000;
     timer.Tick += Timer_Tick;
     timer.Enabled = true;
