@@ -382,6 +382,18 @@ namespace Norletec.Tests
         }
 
         [Fact]
+        public void StorageReadAllStopsWithTheErrorWhenTheStoreListCannotBeRead()
+        {
+            var instrument = new AdxInstrument();
+            FTD2XX.Attach("ADX0", instrument);
+            var page = Show<PageDeviceStorage>();
+            Call(page, "bReadAllStores_Click", null, null);
+            Get<Dictionary<string, Func<string[], string, string>>>(instrument, "commands")["store.name"] = (a, v) => throw new ArgumentException("busy");
+            Call(page, "bReadAllStores_Click", null, null);
+            Assert.Equal("The device answered with an error: !store.name[0]=busy", Footer);
+        }
+
+        [Fact]
         public void StorageShowsTheSelectedStoreInTheEditorStyleOfItsType()
         {
             var page = Show<PageDeviceStorage>();
@@ -460,7 +472,7 @@ namespace Norletec.Tests
                 Call(page, "OnIdle");
                 colors.Add(actual.ForeColor);
             }
-            Assert.Equal(new[] { Color.Black, Color.Red, Color.Red }, colors);
+            Assert.Equal(new[] { Color.Black, Color.Black, Color.Red }, colors);
             Assert.True(Device.Stores["DeviceReport"].HasContentChanged);
             Assert.True(Get<XLabel>(page, "labelChangesOccurred").Visible);
             Assert.Equal(("iqx", "iqy", true, true), (actual.Text, Get<XTextEditBox>(page, "xTextBoxDeviceByteSize").Text, actual.Visible, Get<XButton>(page, "bWriteSelected").Enabled));

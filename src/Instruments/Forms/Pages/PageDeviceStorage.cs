@@ -83,10 +83,9 @@ namespace Norletec.Instruments.Forms.Pages
 				var canWrite = store.CanWrite;
 				var canDefault = store.CanDefault;
 				var hasReaded = store.HasReaded;
-				// The limit counts as reached at equality, not only above it. Example: with a
-				// maximum of 4096 bytes, content of exactly 4096 UTF-8 bytes already turns the
-				// size red.
-				var maxByteSizeExceeded = store.ContentCurrent.ByteSizeUTF8() >= store.MaxByteSize ? true : false;
+				// Only content above the limit exceeds it. Example: with a maximum of 4096 bytes,
+				// content of exactly 4096 UTF-8 bytes still fits, and 4097 bytes turn the size red.
+				var maxByteSizeExceeded = store.ContentCurrent.ByteSizeUTF8() > store.MaxByteSize ? true : false;
 				//
 				// Details to selected storage
 				//
@@ -361,9 +360,9 @@ namespace Norletec.Instruments.Forms.Pages
 					var filetitle = store.SuggestedFiletitle;
 					var filename = Path.Combine(folder, filetitle + Instrument.Lang.s__);
 
-					// Appends rather than overwrites, so saving again to the same suggested file
-					// title adds to the existing file.
-					File.AppendAllText(filename, store.FileContent);
+					// Overwrites, so saving again to the same suggested file title replaces the
+					// existing file.
+					File.WriteAllText(filename, store.FileContent);
 					Shell.OpenFileSafe(filename);
 				}
 				catch (Exception ex)
@@ -396,9 +395,9 @@ namespace Norletec.Instruments.Forms.Pages
 				var filetitle = device.Stores.SuggestedFiletitle;
 				var filename = Path.Combine(folder, filetitle + Instrument.Lang.s__);
 
-				// Same append behaviour as the single-store copy; repeated saves accumulate in one
+				// Same overwrite behaviour as the single-store copy; a repeated save replaces the
 				// file.
-				File.AppendAllText(filename, device.Stores.FileContent);
+				File.WriteAllText(filename, device.Stores.FileContent);
 				Shell.OpenFileSafe(filename);
 			}
 			catch (Exception ex)
@@ -539,8 +538,9 @@ namespace Norletec.Instruments.Forms.Pages
 
 					Cursor = Cursors.WaitCursor;
 
-					// Read storages
-					OperationReadDevice();
+					// Read storages; a failed read has shown its error, and the old list is not read
+					if (!OperationReadDevice())
+						return;
 
 					// Nothing to read or select when the device reports no stores. The outer
 					// finally still resets the cursor.
@@ -602,7 +602,8 @@ namespace Norletec.Instruments.Forms.Pages
 		/// <summary>
 		/// Read device storages.
 		/// </summary>
-		private void OperationReadDevice()
+		/// <returns>True when the storages were read.</returns>
+		private bool OperationReadDevice()
 		{
 			try
 			{
@@ -624,11 +625,13 @@ namespace Norletec.Instruments.Forms.Pages
 				xListBoxSelection.DataSource = ActiveDevice.Stores.Names;
 
 				FooterStatusSuccess(string.Format(Instrument.Lang.iqs, sw.Mark.MilliSeconds));
+				return true;
 			}
 			catch (Exception ex)
 			{
 				FooterStatusError(ex.Message);
 				Trace.Exc(ex);
+				return false;
 			}
 		}
 
@@ -637,9 +640,9 @@ namespace Norletec.Instruments.Forms.Pages
 		/// </summary>
 		private void OperationWriteSelected()
 		{
-			// Fallback value that the finally block restores if an exception is thrown before the
-			// device's real timeout has been read.
-			var transmitTimeout = 1000U;
+			// The device's timeout as it is before the write; the finally block restores it even
+			// when an exception is thrown before the timeout is raised.
+			var transmitTimeout = ActiveDevice.TransmitTimeout;
 
 			try
 			{
@@ -682,10 +685,10 @@ namespace Norletec.Instruments.Forms.Pages
 		/// </summary>
 		private void OperationDefaultSelected()
 		{
-			// Fallback value restored by the finally block if an exception is thrown before the
-			// device's timeout is read. The early return on a null store also passes through
-			// finally and restores it.
-			uint transmitTimeout = 1000U;
+			// The device's timeout as it is before the default, restored by the finally block even
+			// when an exception is thrown before the timeout is raised. The early return on a null
+			// store also passes through finally and restores it.
+			uint transmitTimeout = ActiveDevice.TransmitTimeout;
 
 			try
 			{
