@@ -240,7 +240,7 @@ namespace Norletec.User
 
         private void OnInfoClick(object sender, EventArgs e)
         {
-            FwInfoDialog info = new FwInfoDialog() { InfoName = firmwareFile.DeviceInfoText, HtmlContent = firmwareFile.FirmwareInfosFileContent };
+            using FwInfoDialog info = new FwInfoDialog() { InfoName = firmwareFile.DeviceInfoText, HtmlContent = firmwareFile.FirmwareInfosFileContent };
             info.ShowDialog();
         }
 
@@ -273,8 +273,9 @@ namespace Norletec.User
             Font = Style.Default.FontNormal;
 
             // This timer is what keeps OnIdle refreshing the page twice per second while nothing
-            // else happens.
-            Timer t = new Timer();
+            // else happens. It belongs to components, so it is released when the page is disposed.
+            components = new System.ComponentModel.Container();
+            Timer t = new Timer(components);
             t.Interval = 500; // 500 msec
             t.Tick += OnIdleTimer;
             t.Start();
@@ -366,7 +367,7 @@ namespace Norletec.User
                 if (!File.Exists(FlashFileName))
                     fileShort = Strings.nFF_Default + extension; //set default file of application to file dialog
 
-                OpenFileDialog dlg = new OpenFileDialog();
+                using OpenFileDialog dlg = new OpenFileDialog();
 
                 dlg.AddExtension = false;
                 string filter = Strings.nFF_FileDialog_FilterTextAll + extension + "|*" + extension;

@@ -343,6 +343,8 @@ namespace Norletec.Instruments.Forms.Pages
                 // The menu opens at the current mouse position converted to this page's
                 // coordinates, which puts it next to the clicked link.
                 Point point = PointToClient(MousePosition);
+                // The menu is released once it has closed and the clicked item has run.
+                contextMenu.Closed += (sender, e) => BeginInvoke(new Action(contextMenu.Dispose));
                 contextMenu.Show(this, point);
             }
             catch (Exception ex)

@@ -154,7 +154,7 @@ namespace Norletec.Instruments.Forms.Pages
 
             try
             {
-                DeviceConnectDialog dlg = new DeviceConnectDialog();
+                using DeviceConnectDialog dlg = new DeviceConnectDialog();
                 // The current device is disconnected before the dialog opens, so after a cancel no
                 // device stays connected even though the old instance is kept.
                 if (ActiveDevice != null)
@@ -226,7 +226,7 @@ namespace Norletec.Instruments.Forms.Pages
                 // Refreshes the device info before the dialog opens so the details match the
                 // connected device.
                 ActiveDevice.Info.FromDevice(1);
-                DeviceDetailsDialog dlg = new DeviceDetailsDialog(ActiveDevice);
+                using DeviceDetailsDialog dlg = new DeviceDetailsDialog(ActiveDevice);
                 dlg.ShowDialog();
             }
             catch (Exception e)
@@ -270,6 +270,7 @@ namespace Norletec.Instruments.Forms.Pages
                 {
                     ActiveDevice = new AdxDevice(null, LastPortName, LastBaudrate);
                     ActiveDevice.Address = LastAddress;
+                    ActiveDevice.RtsState = LastRtsState;
                     ActiveDevice.Connect();
                 }
                 catch

@@ -54,8 +54,8 @@ namespace Norletec.Instruments.Forms.Pages
             {
                 List<AdxDeviceUnitTest> displayitems = new List<AdxDeviceUnitTest>();
 
-                // groupname starts empty, so until a group is picked this goes to FindbyGroup with
-                // an empty string rather than listing all tests.
+                // groupname starts as "All Groups", so until a group is picked all tests are
+                // listed.
                 if (groupname == PageDeviceUnitTest.ALL)
                     displayitems.AddRange(PageDeviceBase.ActiveDevice.UnitTests.Items);
                 else
@@ -230,14 +230,14 @@ namespace Norletec.Instruments.Forms.Pages
 
         private IContainer components = null;
 
-        private string groupname = string.Empty;
+        private string groupname = PageDeviceUnitTest.ALL;
 
         public PageDeviceUnitTest()
         {
             InitializeComponent();
 
-            // The group link starts with the "All Groups" text, although groupname itself stays
-            // empty until a menu item is clicked.
+            // The group link starts with the "All Groups" text, the group that groupname starts
+            // with.
             selectAllXLinkLabel.Text = PageDeviceUnitTest.ALL;
         }
 
@@ -754,6 +754,8 @@ namespace Norletec.Instruments.Forms.Pages
                 }
 
                 Point point = this.PointToClient(Control.MousePosition);
+                // The menu is released once it has closed and the clicked item has run.
+                menu.Closed += (e, k) => BeginInvoke(new Action(menu.Dispose));
                 menu.Show(this, point);
             }
             catch (Exception exc)
