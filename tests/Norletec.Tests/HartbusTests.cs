@@ -41,7 +41,7 @@ namespace Norletec.Tests
         }
 
         [Fact]
-        public void Requests0_1_3ThroughTheMasterGetParsedRepliesFromTheFieldDevice()
+        public void Requests0_1_3_40ThroughTheMasterGetParsedRepliesAlsoAfterAReopen()
         {
             string dir = Path.Combine(Path.GetTempPath(), "hart" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -74,7 +74,20 @@ namespace Norletec.Tests
                     Assert.Equal(1013.25f, r3.SecondaryValue);
                     Assert.Equal(0.5f, r3.QuaternaryValue);
                     Assert.Equal(address.GetBytes(), r3.Address.GetBytes());
+
+                    var fix = new HartbusRequest40(address);
+                    fix.DisableClFix(12.0f);
+                    Assert.Equal(12.0f, new HartbusResponseClBase(Ask(master, fix)).Current);
+
+                    master.Close();
+                    // The pty keeps odd parity without its enable bit, which Mono refuses at the next open.
+                    Start("stty", $"-F {host} -parodd").WaitForExit();
+                    master.Open();
+                    using (var line = new FileStream(field, FileMode.Open, FileAccess.Write)) line.Write(Enumerable.Repeat((byte)0xFF, 12).ToArray(), 0, 12);
+                    Thread.Sleep(300);
+                    Assert.Equal(21.5f, new HartbusResponse01(Ask(master, new HartbusRequest01(address))).PrimaryValue);
                 }
+                Assert.ThrowsAny<IOException>(() => HartbusMaster.Open(null, Path.Combine(dir, "none")));
             }
             finally
             {
@@ -121,6 +134,7 @@ namespace Norletec.Tests
             Assert.Equal(0x80, back.Command);
             Assert.Equal(new byte[] { 0xE1 }, back.Expansion);
             Assert.Equal(7, back.GetData8(2));
+            Assert.Equal(0, HartbusMessage.Parse(new HartbusRequest00().GetBytes()).DataLength);
         }
 
         [Fact]

@@ -22,6 +22,7 @@ namespace Norletec.Tests
             var lib = new ResponseLibraryDefault118eV();
             var first = lib.Items.First();
             Assert.Equal(359, lib.Items.Count);
+            Assert.Equal(359, lib.Items.Select(i => i.Name).Distinct().Count());
             Assert.Equal(("ResponseItem100_073_118eV", "ResponseItem073_Units", 2.2f, "ResponseItem073_FilterFolder"),
                 (first.Name, first.Unit, first.Factor, first.FilterFolder));
 

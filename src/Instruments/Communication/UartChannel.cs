@@ -184,9 +184,9 @@ namespace Norletec.Instruments.Communication
                 if (bytesToRead == 0)
                     return false;
                 byte[] tmp = new byte[bytesToRead];
-                // The return value of Read is ignored, so the whole snapshot length is added to
+                // Read may return fewer bytes than the snapshot length; only those are added to
                 // the list.
-                SerialPort.Read(tmp, 0, bytesToRead);
+                Array.Resize(ref tmp, SerialPort.Read(tmp, 0, bytesToRead));
                 values.AddRange(tmp);
                 return true;
             }

@@ -50,9 +50,9 @@ namespace Norletec.Instruments.Hartbus
 			bbg();
 		}
 
-		public int FramesToRead { get => bbd.Count; }
+		public int FramesToRead { get { lock (bbd) { return bbd.Count; } } }
 
-		public int FramesToWrite { get => bbe.Count; }
+		public int FramesToWrite { get { lock (bbe) { return bbe.Count; } } }
 
 		/// <summary>
 		/// Returns null when nothing is queued.
@@ -68,7 +68,10 @@ namespace Norletec.Instruments.Hartbus
 
 		public void WriteFrame(byte[] msgbytes)
 		{
-			bbe.Enqueue(msgbytes);
+			lock (bbe)
+			{
+				bbe.Enqueue(msgbytes);
+			}
 		}
 
 		public void WriteFrame(byte[] msgbytes, uint preamblecount)
@@ -78,15 +81,25 @@ namespace Norletec.Instruments.Hartbus
 			var l = new List<byte>();
 			while (preamblecount-- != 0) l.Add(0xff);
 			l.AddRange(msgbytes);
-			bbe.Enqueue(l.ToArray());
+			lock (bbe)
+			{
+				bbe.Enqueue(l.ToArray());
+			}
 		}
 
 		private void bbf()
 		{
 			if (bbb != null)
 				return;
-			bbd.Clear();
-			// Open returns at once; the worker thread opens the port itself.
+			lock (bbd)
+			{
+				bbd.Clear();
+			}
+			// The port is opened here, so an open failure reaches the caller; Open then returns at
+			// once and the worker thread reads and writes.
+			this.ReadTimeout = 100;
+			this.WriteTimeout = 6000;
+			base.Open();
 			bbb = new Thread(bbh);
 			bbb.Priority = ThreadPriority.AboveNormal;
 			bbb.Start();
@@ -94,11 +107,15 @@ namespace Norletec.Instruments.Hartbus
 
 		private void bbg()
 		{
-			if (bbb == null)
+			var worker = bbb;
+			if (worker == null)
 				return;
 			bbc = true;
-			// Waits at most 100 ms; the thread may still be running after Close returns.
-			bbb.Join(100);
+			// Waits for the worker thread to end, so the port is closed when Close returns and
+			// Open can start a new worker. The worker's own close in its finally comes here too
+			// and does not wait for itself.
+			if (Thread.CurrentThread != worker) worker.Join();
+			bbb = null;
 		}
 
 		private void bbh()
@@ -113,18 +130,19 @@ namespace Norletec.Instruments.Hartbus
 				};
 				var bytes = new List<byte>();
 
-				// With a 100 ms read timeout, a gap in the incoming bytes ends the frame.
-				this.ReadTimeout = 100;
-				this.WriteTimeout = 6000;
-				base.Open();
+				// With a 100 ms read timeout (set in bbf), a gap in the incoming bytes ends the frame.
 				this.RtsEnable = false; this.DtrEnable = true;
 				while (true)
 				{
 					Thread.Sleep(5);
 					// process output queue
-					if (0 != bbe.Count)
+					if (0 != FramesToWrite)
 					{
-						var outframe = bbe.Peek();
+						byte[] outframe;
+						lock (bbe)
+						{
+							outframe = bbe.Peek();
+						}
 						// RTS keys the transmitter; the 20 ms delay lets it settle before sending.
 						this.RtsEnable = true;
 						Thread.Sleep(20);
@@ -135,7 +153,10 @@ namespace Norletec.Instruments.Hartbus
 						Thread.Sleep((int)time);
 						// The frame is dequeued only after it is sent, so FramesToWrite counts it
 						// until then.
-						bbe.Dequeue();
+						lock (bbe)
+						{
+							bbe.Dequeue();
+						}
 					}
 					this.RtsEnable = false;
 					if (bbc) break;
@@ -156,9 +177,10 @@ namespace Norletec.Instruments.Hartbus
 						// Shorter bursts are dropped as noise.
 						if (10 > n.Length) continue;
 						int i = 0;
-						while (0xff == n[i]) i++;
-						// A frame is kept only with at least 5 leading preamble bytes.
-						if (5 > i) continue;
+						while (i < n.Length && 0xff == n[i]) i++;
+						// A frame is kept only with at least 5 leading preamble bytes and something after
+						// them.
+						if (5 > i || n.Length == i) continue;
 						lock (bbd)
 						{
 							bbd.Enqueue(n);

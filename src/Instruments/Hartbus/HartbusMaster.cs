@@ -83,8 +83,8 @@ namespace Norletec.Instruments.Hartbus
         }
 
         /// <summary>
-        /// The _Disposed flag makes repeated Dispose calls a no-op. The port is closed only on
-        /// explicit disposal, not from a finalizer.
+        /// The _Disposed flag makes repeated Dispose calls a no-op. The port is closed and disposed
+        /// only on explicit disposal, not from a finalizer.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -94,7 +94,9 @@ namespace Norletec.Instruments.Hartbus
             if (disposing)
             {
                 Close();
+                Port.Dispose();
             }
+            base.Dispose(disposing);
         }
 
         #endregion

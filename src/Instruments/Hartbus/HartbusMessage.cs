@@ -118,9 +118,11 @@ namespace Norletec.Instruments.Hartbus
             _ExpansionBytes = (byte[])exapansionbuffer.Clone();
             _DataBytes = (byte[])databuffer.Clone();
             // Any reply with nonzero command status or device status is rejected here, so
-            // subclasses only ever see zero status bytes.
-            if (_DataBytes[0] != 0) throw new ArgumentException(Norletec.Strings.NorletecResources.Error_CommandStatus + _DataBytes[0].ToString());
-            if (_DataBytes[1] != 0) throw new ArgumentException(Norletec.Strings.NorletecResources.Error_DeviceStatus + _DataBytes[1].ToString());
+            // subclasses only ever see zero status bytes. A request (frame type 2, STX) carries
+            // no status bytes, so its data is taken as it is.
+            bool reply = 2 != (delimiter & 0x07);
+            if (reply && _DataBytes[0] != 0) throw new ArgumentException(Norletec.Strings.NorletecResources.Error_CommandStatus + _DataBytes[0].ToString());
+            if (reply && _DataBytes[1] != 0) throw new ArgumentException(Norletec.Strings.NorletecResources.Error_DeviceStatus + _DataBytes[1].ToString());
 
             _Delimiter = new HartbusDelimiter(temp);
             _Delimiter.ExpansionCount = _ExpansionBytes.Length;

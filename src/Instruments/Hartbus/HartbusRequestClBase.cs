@@ -69,15 +69,15 @@ namespace Norletec.Instruments.Hartbus
         #region Constructors
 
         public HartbusRequestClBase(HartbusAddress address, byte command)
-            : base(address, HartbusDelimiter.PrimaryStxLongFrame, null, command, null) { }
+            : base(address, HartbusDelimiter.PrimaryStxLongFrame, null, command, new byte[4]) { }
 
         #endregion
 
         #region Methods
 
         /// <summary>
-        /// Writes the float big-endian into data bytes 0..3. These bytes must already exist,
-        /// because the base constructor here gives no data.
+        /// Writes the float big-endian into data bytes 0..3, which the constructor here gives as
+        /// zeros.
         /// </summary>
         public void SetCurrent(float miamps)
         {

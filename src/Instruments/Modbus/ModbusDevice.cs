@@ -24,6 +24,7 @@ namespace Norletec.Instruments.Modbus
 			{
 				Disconnect();
 			}
+			base.Dispose(disposing);
 		}
 		#endregion
 
@@ -108,8 +109,8 @@ namespace Norletec.Instruments.Modbus
 		{
 			var tx = new ModbusMessage(slave, 0x04);
 			tx.SetDataUInt16(0, (ushort)(register - ModbusMessage.Fct04RegOffset));
-			// As in ReadFct04Multiple, an odd length is rounded down when counting registers.
-			tx.SetDataUInt16(2, (ushort)(length / 2));
+			// An odd length is rounded up when counting registers, so the reply holds all length bytes.
+			tx.SetDataUInt16(2, (ushort)((length + 1) / 2));
 			var rx = Transmit(tx);
 			return rx.GetDataString(1, length);
 		}

@@ -279,6 +279,7 @@ namespace Norletec.Instruments.Response
         public const string ResponseItemRow064_118eV = "ResponseItemRow064_118eV";
         public const string ResponseItemRow064_FilterFolder = "ResponseItemRow064_FilterFolder";
         public const string ResponseItemRow064_ReqPower = "ResponseItemRow064_ReqPower";
+        public const string ResponseItemRow065_118eV = "ResponseItemRow065_118eV";
         public const string ResponseItemRow065_FilterFolder = "ResponseItemRow065_FilterFolder";
         public const string ResponseItemRow066_118eV = "ResponseItemRow066_118eV";
         public const string ResponseItemRow066_FilterFolder = "ResponseItemRow066_FilterFolder";

@@ -98,7 +98,7 @@ namespace Norletec.Instruments.Response
           new ResponseItemT(LocalizedResources.ResponseItem200_417_118eV, LocalizedResources.ResponseItem200_430_ReqPower, 1f, 1f, LocalizedResources.ResponseItem200_417_FilterFolder),
           new ResponseItemT(LocalizedResources.ResponseItem200_432_118eV, LocalizedResources.ResponseItem200_430_ReqPower, 1f, 1f, LocalizedResources.ResponseItem200_432_FilterFolder),
           new ResponseItemT(LocalizedResources.ResponseItemRow064_118eV, LocalizedResources.ResponseItemRow064_ReqPower, 0.47f, 1f, LocalizedResources.ResponseItemRow064_FilterFolder),
-          new ResponseItemT(LocalizedResources.ResponseItem200_375_118eV, LocalizedResources.ResponseItem200_375_ReqPower, 0.74f, 1f, LocalizedResources.ResponseItemRow065_FilterFolder),
+          new ResponseItemT(LocalizedResources.ResponseItemRow065_118eV, LocalizedResources.ResponseItem200_375_ReqPower, 0.74f, 1f, LocalizedResources.ResponseItemRow065_FilterFolder),
           new ResponseItemT(LocalizedResources.ResponseItemRow066_118eV, LocalizedResources.ResponseItem200_375_ReqPower, 1f, 1f, LocalizedResources.ResponseItemRow066_FilterFolder),
           new ResponseItemT(LocalizedResources.ResponseItem200_621_118eV, LocalizedResources.ResponseItem200_621_ReqPower, 0.5f, 1f, LocalizedResources.ResponseItem200_621_FilterFolder),
           new ResponseItemT(LocalizedResources.ResponseItem200_442_USES_200_331_118eV, LocalizedResources.ResponseItem200_331_ReqPower, 1.1f, 1f, LocalizedResources.ResponseItem200_442_USES_200_331_FilterFolder),
