@@ -140,12 +140,16 @@ namespace Norletec.Instruments.Communication
             if (FTD2XX.FT_STATUS.FT_OK != Driver.OpenByLocation(locationid))
                 throw new Exception(Norletec.Strings.NorletecResources.Error_CannotOpenChannel + PortName + Norletec.Strings.NorletecResources.__devicecommunication);
             string description;
+            // The driver is closed again before a throw, so a failed Open leaves no device open.
             if (FTD2XX.FT_STATUS.FT_OK != Driver.GetDescription(out description))
+            {
+                Driver.Close();
                 throw new Exception(Norletec.Strings.NorletecResources.Error_CommunicationChannelCannotbeRead + PortName + Norletec.Strings.NorletecResources.__devicecommunication);
+            }
             PortAdapter = description;
 
             // Only 7 or 8 data bits are accepted. Parity and stop-bit codes are passed as 0.
-            if (7 != PortDatabits && 8 != PortDatabits) throw new Exception(Norletec.Strings.NorletecResources.Error_InvalidDatabits);
+            if (7 != PortDatabits && 8 != PortDatabits) { Driver.Close(); throw new Exception(Norletec.Strings.NorletecResources.Error_InvalidDatabits); }
 
             Byte parity = 0;
             Byte stopbits = 0;
@@ -223,11 +227,9 @@ namespace Norletec.Instruments.Communication
                 uint len = 0;
 
                 Byte[] aText = { value };
-                // The byte count actually written is not checked, so the return value is true
-                // whenever no exception occurs.
-                Driver.Write(aText, 1, ref len);
-
-                return true;
+                // The byte count actually written is not checked; the return value is false when
+                // the driver reports an error.
+                return FTD2XX.FT_STATUS.FT_OK == Driver.Write(aText, 1, ref len);
             }
             catch (Exception ex) { Norletec.Diagnostics.Trace.Exc(ex); throw; }
         }
@@ -238,9 +240,7 @@ namespace Norletec.Instruments.Communication
             {
                 uint len = 0;
 
-                Driver.Write(values.ToArray(), values.Count, ref len);
-
-                return true;
+                return FTD2XX.FT_STATUS.FT_OK == Driver.Write(values.ToArray(), values.Count, ref len);
             }
             catch (Exception ex) { Norletec.Diagnostics.Trace.Exc(ex); throw; }
         }
