@@ -67,7 +67,7 @@ namespace Norletec.Instruments.Forms.Pages
 
                 if (string.IsNullOrWhiteSpace(desc))
                 {
-                    // The DataSource is always a List<AdxDeviceUnitTest>. selectAll casts it back
+                    // The DataSource is always a List<AdxDeviceUnitTest>. runAll casts it back
                     // to that type, so binding any other collection here would make that cast
                     // fail.
                     unitTestListBox.DataSource = items;
@@ -138,41 +138,41 @@ namespace Norletec.Instruments.Forms.Pages
                 // its exception entry and its result entry.
                 string head = item.HasError ? FX.DeviceUnitTest_TestError : FX.DeviceUnitTest_TestComplete;
 
-                string message1 = head + string.Format(FX.PageDeviceUnitTest_TestBegin, item.Index, item.Fullname);
+                string resultLine = head + string.Format(FX.PageDeviceUnitTest_TestBegin, item.Index, item.Fullname);
 
-                logTextBox.AppendMessage(message1 + System.Environment.NewLine);
+                logTextBox.AppendMessage(resultLine + System.Environment.NewLine);
 
                 if (!string.IsNullOrEmpty(item.MethodSource))
                 {
-                    string message3 = FX.DeviceUnitTest_Source + item.MethodSource;
+                    string sourceLine = FX.DeviceUnitTest_Source + item.MethodSource;
 
                     // The line number is appended only when it differs from the localized "none"
                     // text, so sources without a line show no line suffix.
                     if (FX.CommonString_None != item.MethodLine)
-                        message3 += FX.DeviceUnitTest_Line + item.MethodLine;
+                        sourceLine += FX.DeviceUnitTest_Line + item.MethodLine;
 
-                    logTextBox.AppendMessage(message3 + System.Environment.NewLine);
+                    logTextBox.AppendMessage(sourceLine + System.Environment.NewLine);
                 }
 
                 if (!string.IsNullOrEmpty(item.TrivialName))
                 {
-                    string message4 = FX.DeviceUnitTest_Name + item.TrivialName;
+                    string nameLine = FX.DeviceUnitTest_Name + item.TrivialName;
 
-                    logTextBox.AppendMessage(message4 + System.Environment.NewLine);
+                    logTextBox.AppendMessage(nameLine + System.Environment.NewLine);
                 }
 
                 if (!string.IsNullOrEmpty(item.TrivialDesc))
                 {
-                    string message5 = FX.DeviceUnitTest_Desc + item.TrivialDesc;
+                    string descLine = FX.DeviceUnitTest_Desc + item.TrivialDesc;
 
-                    logTextBox.AppendMessage(message5 + System.Environment.NewLine);
+                    logTextBox.AppendMessage(descLine + System.Environment.NewLine);
                 }
 
                 foreach (var trace in item.Trace)
                 {
-                    string message6 = FX.DeviceUnitTest_Trace + trace.ColorPrefix + trace.Message;
+                    string traceLine = FX.DeviceUnitTest_Trace + trace.ColorPrefix + trace.Message;
 
-                    logTextBox.AppendMessage(message6 + System.Environment.NewLine);
+                    logTextBox.AppendMessage(traceLine + System.Environment.NewLine);
                 }
 
                 logTextBox.AppendMessage(System.Environment.NewLine);
@@ -299,10 +299,10 @@ namespace Norletec.Instruments.Forms.Pages
 
         private void stopFirstButtonClick(object sender, EventArgs e)
         {
-            selectNone();
+            runSelected();
         }
 
-        private void findxxTextChanged(object sender, EventArgs e)
+        private void findTextEditBoxTextChanged(object sender, EventArgs e)
         {
             showmethods();
         }
@@ -315,7 +315,7 @@ namespace Norletec.Instruments.Forms.Pages
 
         private void runAllButtonClick(object sender, EventArgs e)
         {
-            selectAll();
+            runAll();
         }
 
         #endregion
@@ -629,7 +629,7 @@ namespace Norletec.Instruments.Forms.Pages
             findTextEditBox.TabIndex = 15;
             findTextEditBox.XFrameStyle = XFrameStyles.All;
             findTextEditBox.XMultiLine = true;
-            findTextEditBox.TextChanged += new EventHandler(findxxTextChanged);
+            findTextEditBox.TextChanged += new EventHandler(findTextEditBoxTextChanged);
             // 
             // selectNoneXLinkLabel
             // 
@@ -792,7 +792,7 @@ namespace Norletec.Instruments.Forms.Pages
         /// Runs every test in the visible list, which means the current group with the find filter
         /// applied, not the entire device.
         /// </summary>
-        private void selectAll()
+        private void runAll()
         {
             try
             {
@@ -834,7 +834,7 @@ namespace Norletec.Instruments.Forms.Pages
         /// Runs only the tests highlighted in the list. If none are selected, execute shows the
         /// "not selected" warning.
         /// </summary>
-        private void selectNone()
+        private void runSelected()
         {
             try
             {
