@@ -149,18 +149,18 @@ namespace Norletec.User
                     return;
                 }
 
-                ScriptFirmwareFile config = new ScriptFirmwareFile();
+                ScriptFirmwareFile file = new ScriptFirmwareFile();
                 // The folder must be assigned before FromFile, because the package is unpacked
                 // into it. RunScript and OnLeavePage later rely on ScriptFolder pointing at this
                 // extraction.
                 ScriptFolder = NewScriptFolder;
-                config.FromFile(ScriptFolder, FlashFileName);
+                file.FromFile(ScriptFolder, FlashFileName);
                 
                 // The package is kept even when it holds no script. OnIdle then shows the
                 // empty-file text instead of device info, and OnStartClick refuses to run it.
-                this.firmwareFile = config;
+                this.firmwareFile = file;
 
-                if (!config.IsScriptExcecution)
+                if (!file.IsScriptExcecution)
                 {
                     labelFileState.Text = Strings.NoDriverMessage;
                     return;
@@ -199,12 +199,12 @@ namespace Norletec.User
                 string fileName = list[0];
                 // This gathers the script together with the files it pulls in, so they all compile
                 // as one unit.
-                List<string> list2 = Engine.CollectFiles(fileName);
+                List<string> sourceFiles = Engine.CollectFiles(fileName);
 
-                CompilerResults value = Engine.Compile(list2, true, false);
-                if (!value.Errors.HasErrors)
+                CompilerResults results = Engine.Compile(sourceFiles, true, false);
+                if (!results.Errors.HasErrors)
                 {
-                    Script script = Engine.CreateScript(fileName, value.CompiledAssembly);
+                    Script script = Engine.CreateScript(fileName, results.CompiledAssembly);
                     // The script learns where its package was unpacked through its config. The
                     // config is saved before Start so the running script can read it.
                     script.ScriptConfig[Strings.nFF_Script_Config_Folder] = ScriptFolder;
@@ -217,17 +217,16 @@ namespace Norletec.User
                 // Only the first compiler error reaches the UI. All errors, with their file, line
                 // and column, go to the trace.
                 SetActionText(Strings.nFF_Verify_ScriptErrors);
-                SetStatusText(value.Errors[0].ErrorText);
+                SetStatusText(results.Errors[0].ErrorText);
 
                 Trace.Err(Strings.nFF_Verify_CompileError);
-                string error = Strings.nFF_Verify_CompileError + Path.GetFileName(fileName);
-                Trace.Err(error);
-                foreach (CompilerError error2 in value.Errors)
+                Trace.Err(Strings.nFF_Verify_CompileError + Path.GetFileName(fileName));
+                foreach (CompilerError error in results.Errors)
                 {
                     Trace.Err(Environment.NewLine);
-                    Trace.Err(error2.ErrorText ?? Strings.nFF_Checking_Verifying + "...");
-                    Trace.Err(Strings.nFF_File_Path + error2.FileName + Strings.nFF_QuestionMarkClolon);
-                    Trace.Err(string.Format(Strings.nFF_CompileLog, error2.Line, error2.Column));
+                    Trace.Err(error.ErrorText ?? Strings.nFF_Checking_Verifying + "...");
+                    Trace.Err(Strings.nFF_File_Path + error.FileName + Strings.nFF_QuestionMarkClolon);
+                    Trace.Err(string.Format(Strings.nFF_CompileLog, error.Line, error.Column));
                 }
             }
             catch (Exception ex)
@@ -370,8 +369,7 @@ namespace Norletec.User
                 using OpenFileDialog dlg = new OpenFileDialog();
 
                 dlg.AddExtension = false;
-                string filter = Strings.nFF_FileDialog_FilterTextAll + extension + "|*" + extension;
-                dlg.Filter = filter;
+                dlg.Filter = Strings.nFF_FileDialog_FilterTextAll + extension + "|*" + extension;
                 dlg.Title = Strings.nFF_FileDialog_SelectFile;
 
                 dlg.FileName = fileShort;
@@ -623,8 +621,7 @@ namespace Norletec.User
                 ds.Buttons[0].Text = Strings.nFF_Abort;
                 ds.Buttons[0].Tag = DialogResult.Cancel;
 
-                DialogResult result = ds.ShowDialog();
-                return result;
+                return ds.ShowDialog();
             }
             catch (Exception ex)
             {
@@ -647,10 +644,10 @@ namespace Norletec.User
             textFile.ForeColor = File.Exists(FlashFileName) ? System.Drawing.Color.Black : System.Drawing.Color.Red;
             textFolder.ForeColor = Directory.Exists(FlashFilePath) ? System.Drawing.Color.Black : System.Drawing.Color.Red;
 
-            string fileName = string.Empty;
+            string deviceText = string.Empty;
             if (firmwareFile != null)
-                fileName = firmwareFile.IsScriptExcecution ? firmwareFile.DeviceInfoText : Strings.nFF_File_Empty;
-            textDevice.Text = fileName;
+                deviceText = firmwareFile.IsScriptExcecution ? firmwareFile.DeviceInfoText : Strings.nFF_File_Empty;
+            textDevice.Text = deviceText;
 
             bool running = IsFlashing;
             progressBar.Visible = running;
