@@ -72,13 +72,13 @@ namespace Norletec.Instruments.Forms.Pages
             base.OnIdle();
             AdxDevice d = ActiveDevice;
             bool isnull = (d == null);
-            XTextBoxName.Text = isnull ? ("<device>") : d.Info.Name;
-            XTextBoxPort.Text = isnull ? ("<port status>") : String.Format("{0} {1}", d.PortName, d.Address);
-            XTextBoxSerialNo.Text = isnull ? ("<serial no>") : d.Info.SerialNo;
-            XTextBoxModuleNo.Text = isnull ? ("<module no>") : d.Info.ModuleNo;
-            XTextBoxSoftware.Text = isnull ? ("<sw version>") : d.Info.Software;
-            XTextBoxHardware.Text = isnull ? ("<hw version>") : d.Info.Hardware;
-            XTextBoxBuildInfo.Text = isnull ? ("<sw build info>") : d.Info.BuildInfo;
+            XTextBoxName.Text = isnull ? "<device>" : d.Info.Name;
+            XTextBoxPort.Text = isnull ? "<port status>" : String.Format("{0} {1}", d.PortName, d.Address);
+            XTextBoxSerialNo.Text = isnull ? "<serial no>" : d.Info.SerialNo;
+            XTextBoxModuleNo.Text = isnull ? "<module no>" : d.Info.ModuleNo;
+            XTextBoxSoftware.Text = isnull ? "<sw version>" : d.Info.Software;
+            XTextBoxHardware.Text = isnull ? "<hw version>" : d.Info.Hardware;
+            XTextBoxBuildInfo.Text = isnull ? "<sw build info>" : d.Info.BuildInfo;
         }
 
         #endregion
@@ -88,7 +88,7 @@ namespace Norletec.Instruments.Forms.Pages
         {
             MenuPanelItem menuitem = new MenuPanelItem();
             menuitems.Add(menuitem);
-            menuitem.Text = ("Switch (un)bond compensation");
+            menuitem.Text = "Switch (un)bond compensation";
 
             // The menu item runs the boot program on the active device; a missing device surfaces
             // as a footer error through the handler's catch.
@@ -182,7 +182,7 @@ namespace Norletec.Instruments.Forms.Pages
                 ActiveDevice.Address = LastAddress;
                 ActiveDevice.RtsState = LastRtsState;
                 ActiveDevice.Connect();
-                FooterStatusInfo(("Device connected."));
+                FooterStatusInfo("Device connected.");
                 OnActionConnectSuccess();
             }
             catch (Exception e)
@@ -209,7 +209,7 @@ namespace Norletec.Instruments.Forms.Pages
                 // device disconnected.
                 if (!ActiveDevice.IsConnected) ActiveDevice.Connect();
                 ActiveDevice.BootProgram(10);
-                FooterStatusInfo(("Device boot program completed."));
+                FooterStatusInfo("Device boot program completed.");
             }
             catch(Exception e)
             {
@@ -312,8 +312,8 @@ namespace Norletec.Instruments.Forms.Pages
             ActiveDevice = (TDevice)Activator.CreateInstance(typeof(TDevice));
         }
 
-        protected string LastPortName = "Auto";
-        protected UInt32 LastBaudrate = 1000000;
+        protected string LastPortName = AdxPort.AutoName;
+        protected UInt32 LastBaudrate = AdxDevice.DefaultBaudrate;
         protected AdxAddress LastAddress = AdxAddress.Default;
         protected Boolean LastRtsState = false;
 
