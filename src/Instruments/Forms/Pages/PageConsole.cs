@@ -89,7 +89,7 @@ namespace Norletec.Instruments.Forms.Pages
 
             // The same call loads or saves the history depending on write, under the key
             // CommandHistory below xpath.
-            config.Exchange(write, xpath, "CommandHistory", (ICollection<string>)CommandHistory);
+            config.Exchange(write, xpath, "CommandHistory", CommandHistory);
         }
 
         public PageConsole()
@@ -175,11 +175,9 @@ namespace Norletec.Instruments.Forms.Pages
                         totalBytes, sentBytes, receivedBytes, duration);
 
                     // Output result
-                    string newLine = Environment.NewLine;
-
                     // Only the reply is echoed; the sent command itself is not written to the
                     // console.
-                    rtbConsole.AppendMessage(receivedMessage.Complete + newLine, false);
+                    rtbConsole.AppendMessage(receivedMessage.Complete + Environment.NewLine, false);
                 }
                 catch (Exception ex)
                 {
@@ -333,11 +331,11 @@ namespace Norletec.Instruments.Forms.Pages
                  // Add task commands
                 foreach (string command in AdxDevice.DefaultCommands)
                 {
-                    var _command = new ToolStripMenuItem();
-                    contextMenu.Items.Add(_command);
+                    var menuItem = new ToolStripMenuItem();
+                    contextMenu.Items.Add(menuItem);
 
-                    _command.Text = command;
-                    _command.Click += commandMenu_Click;
+                    menuItem.Text = command;
+                    menuItem.Click += commandMenu_Click;
                 }
 
                 // The menu opens at the current mouse position converted to this page's
