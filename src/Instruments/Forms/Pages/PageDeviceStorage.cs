@@ -85,7 +85,7 @@ namespace Norletec.Instruments.Forms.Pages
 				var hasReaded = store.HasReaded;
 				// Only content above the limit exceeds it. Example: with a maximum of 4096 bytes,
 				// content of exactly 4096 UTF-8 bytes still fits, and 4097 bytes turn the size red.
-				var maxByteSizeExceeded = store.ContentCurrent.ByteSizeUTF8() > store.MaxByteSize ? true : false;
+				var maxByteSizeExceeded = store.ContentCurrent.ByteSizeUTF8() > store.MaxByteSize;
 				//
 				// Details to selected storage
 				//
@@ -497,9 +497,8 @@ namespace Norletec.Instruments.Forms.Pages
 				// Draw text item first part.
 				//
 				Rectangle itemRect = Rectangle.Inflate(e.Bounds, -8, -4);
-				string itemText1 = store.Name;
 
-				e.Graphics.DrawString(itemText1, font, brush, itemRect, format);
+				e.Graphics.DrawString(store.Name, font, brush, itemRect, format);
 
 				//
 				// Draw text item second part.
@@ -508,9 +507,7 @@ namespace Norletec.Instruments.Forms.Pages
 				{
 					format.Alignment = StringAlignment.Far;
 
-					string itemText2 = Instrument.Lang.iqw;
-
-					e.Graphics.DrawString(itemText2, font, brush, itemRect, format);
+					e.Graphics.DrawString(Instrument.Lang.iqw, font, brush, itemRect, format);
 				}
 			}
 			catch (Exception ex)
