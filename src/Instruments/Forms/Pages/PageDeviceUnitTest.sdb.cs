@@ -63,9 +63,9 @@ namespace Norletec.Instruments.Forms.Pages
 
                 List<AdxDeviceUnitTest> items = new List<AdxDeviceUnitTest>(from x in displayitems orderby x.Method select x);
 
-                string desc = findTextEditBox.Text;
+                string findtext = findTextEditBox.Text;
 
-                if (string.IsNullOrWhiteSpace(desc))
+                if (string.IsNullOrWhiteSpace(findtext))
                 {
                     // The DataSource is always a List<AdxDeviceUnitTest>. runAll casts it back
                     // to that type, so binding any other collection here would make that cast
@@ -78,7 +78,7 @@ namespace Norletec.Instruments.Forms.Pages
 
                     foreach (AdxDeviceUnitTest item in items)
                     {
-                        if (item.Method.IndexOf(desc, StringComparison.OrdinalIgnoreCase) != -1)
+                        if (item.Method.IndexOf(findtext, StringComparison.OrdinalIgnoreCase) != -1)
                             filteritems.Add(item);
                     }
 
@@ -742,7 +742,7 @@ namespace Norletec.Instruments.Forms.Pages
                 {
                     ToolStripMenuItem item = new ToolStripMenuItem();
                     item.Text = tempgroupstr;
-                    item.Click += (e, k) =>
+                    item.Click += (o, e) =>
                     {
                         // The handler reads item.Text when the click happens, so every closure
                         // uses its own menu item's text.
@@ -755,7 +755,7 @@ namespace Norletec.Instruments.Forms.Pages
 
                 Point point = this.PointToClient(Control.MousePosition);
                 // The menu is released once it has closed and the clicked item has run.
-                menu.Closed += (e, k) => BeginInvoke(new Action(menu.Dispose));
+                menu.Closed += (o, e) => BeginInvoke(new Action(menu.Dispose));
                 menu.Show(this, point);
             }
             catch (Exception exc)
