@@ -8,10 +8,10 @@ namespace Norletec.Instruments.Hartbus
 {
 	public class HartbusComm : SerialPort
 	{
-		private Thread bbb;
-		private bool bbc = false;
-		private Queue<byte[]> bbd = new Queue<byte[]>();
-		private Queue<byte[]> bbe = new Queue<byte[]>();
+		private Thread workerThread;
+		private bool stopping = false;
+		private Queue<byte[]> readQueue = new Queue<byte[]>();
+		private Queue<byte[]> writeQueue = new Queue<byte[]>();
 
 		#region contructors
 		/// <summary>
@@ -36,41 +36,41 @@ namespace Norletec.Instruments.Hartbus
 
 		protected override void Dispose(bool disposing)
 		{
-			bbg();
+			StopWorker();
 			base.Dispose(disposing);
 		}
 
 		public void Open()
 		{
-			bbf();
+			StartWorker();
 		}
 
 		public void Close()
 		{
-			bbg();
+			StopWorker();
 		}
 
-		public int FramesToRead { get { lock (bbd) { return bbd.Count; } } }
+		public int FramesToRead { get { lock (readQueue) { return readQueue.Count; } } }
 
-		public int FramesToWrite { get { lock (bbe) { return bbe.Count; } } }
+		public int FramesToWrite { get { lock (writeQueue) { return writeQueue.Count; } } }
 
 		/// <summary>
 		/// Returns null when nothing is queued.
 		/// </summary>
 		public byte[] ReadFrame()
 		{
-			lock (bbd)
+			lock (readQueue)
 			{
-				if (0 == bbd.Count) return null;
-				return bbd.Dequeue();
+				if (0 == readQueue.Count) return null;
+				return readQueue.Dequeue();
 			}
 		}
 
 		public void WriteFrame(byte[] msgbytes)
 		{
-			lock (bbe)
+			lock (writeQueue)
 			{
-				bbe.Enqueue(msgbytes);
+				writeQueue.Enqueue(msgbytes);
 			}
 		}
 
@@ -81,56 +81,56 @@ namespace Norletec.Instruments.Hartbus
 			var l = new List<byte>();
 			while (preamblecount-- != 0) l.Add(0xff);
 			l.AddRange(msgbytes);
-			lock (bbe)
+			lock (writeQueue)
 			{
-				bbe.Enqueue(l.ToArray());
+				writeQueue.Enqueue(l.ToArray());
 			}
 		}
 
-		private void bbf()
+		private void StartWorker()
 		{
-			if (bbb != null)
+			if (workerThread != null)
 				return;
-			lock (bbd)
+			lock (readQueue)
 			{
-				bbd.Clear();
+				readQueue.Clear();
 			}
 			// The port is opened here, so an open failure reaches the caller; Open then returns at
 			// once and the worker thread reads and writes.
 			this.ReadTimeout = 100;
 			this.WriteTimeout = 6000;
 			base.Open();
-			bbb = new Thread(bbh);
-			bbb.Priority = ThreadPriority.AboveNormal;
-			bbb.Start();
+			workerThread = new Thread(WorkerLoop);
+			workerThread.Priority = ThreadPriority.AboveNormal;
+			workerThread.Start();
 		}
 
-		private void bbg()
+		private void StopWorker()
 		{
-			var worker = bbb;
+			var worker = workerThread;
 			if (worker == null)
 				return;
-			bbc = true;
+			stopping = true;
 			// Waits for the worker thread to end, so the port is closed when Close returns and
 			// Open can start a new worker. The worker's own close in its finally comes here too
 			// and does not wait for itself.
 			if (Thread.CurrentThread != worker) worker.Join();
-			bbb = null;
+			workerThread = null;
 		}
 
-		private void bbh()
+		private void WorkerLoop()
 		{
 			try
 			{
-				bbc = false;
+				stopping = false;
 
-				lock (bbd)
+				lock (readQueue)
 				{
-					bbd.Clear();
+					readQueue.Clear();
 				};
 				var bytes = new List<byte>();
 
-				// With a 100 ms read timeout (set in bbf), a gap in the incoming bytes ends the frame.
+				// With a 100 ms read timeout (set in StartWorker), a gap in the incoming bytes ends the frame.
 				this.RtsEnable = false; this.DtrEnable = true;
 				while (true)
 				{
@@ -139,9 +139,9 @@ namespace Norletec.Instruments.Hartbus
 					if (0 != FramesToWrite)
 					{
 						byte[] outframe;
-						lock (bbe)
+						lock (writeQueue)
 						{
-							outframe = bbe.Peek();
+							outframe = writeQueue.Peek();
 						}
 						// RTS keys the transmitter; the 20 ms delay lets it settle before sending.
 						this.RtsEnable = true;
@@ -153,20 +153,20 @@ namespace Norletec.Instruments.Hartbus
 						Thread.Sleep((int)time);
 						// The frame is dequeued only after it is sent, so FramesToWrite counts it
 						// until then.
-						lock (bbe)
+						lock (writeQueue)
 						{
-							bbe.Dequeue();
+							writeQueue.Dequeue();
 						}
 					}
 					this.RtsEnable = false;
-					if (bbc) break;
+					if (stopping) break;
 					if (!this.IsOpen) continue;
 					if (0 == this.BytesToRead) continue;
 					try
 					{
 						while (true)
 						{
-							if (bbc) return;
+							if (stopping) return;
 							bytes.Add((byte)this.ReadByte());
 						}
 					}
@@ -181,9 +181,9 @@ namespace Norletec.Instruments.Hartbus
 						// A frame is kept only with at least 5 leading preamble bytes and something after
 						// them.
 						if (5 > i || n.Length == i) continue;
-						lock (bbd)
+						lock (readQueue)
 						{
-							bbd.Enqueue(n);
+							readQueue.Enqueue(n);
 						}
 					}
 
