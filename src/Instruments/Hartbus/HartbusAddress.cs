@@ -5,7 +5,7 @@ namespace Norletec.Instruments.Hartbus
 	public class HartbusAddress : ICloneable
 	{
 		#region private members
-		byte[] bba;
+		byte[] bytes;
 		#endregion
 
 		#region constructors
@@ -16,7 +16,7 @@ namespace Norletec.Instruments.Hartbus
 		/// </summary>
 		public HartbusAddress(HartbusAddress address)
 		{
-			this.bba = (byte[])address.bba.Clone();
+			this.bytes = (byte[])address.bytes.Clone();
 		}
 
 		public HartbusAddress(params byte[] bytes)
@@ -24,7 +24,7 @@ namespace Norletec.Instruments.Hartbus
 			if (null == bytes) throw new ArgumentNullException(nameof(bytes));
 			// Only the 1-byte short form and the 5-byte long form are allowed.
 			if ((1 != bytes.Length) && (5 != bytes.Length)) throw new ArgumentOutOfRangeException(nameof(bytes), Strings.c10.bmr);
-			this.bba = (byte[])bytes.Clone();
+			this.bytes = (byte[])bytes.Clone();
 		}
 
 		public HartbusAddress(int master, byte address)
@@ -33,7 +33,7 @@ namespace Norletec.Instruments.Hartbus
 			// Bit 7 marks the primary master; address is not masked, so values from 0x80 upward
 			// reach that bit.
 			byte addbyte = (byte)((1 == master ? 0x80 : 0) + address);
-			this.bba = new byte[] { addbyte };
+			this.bytes = new byte[] { addbyte };
 		}
 
 		/// <summary>
@@ -51,12 +51,12 @@ namespace Norletec.Instruments.Hartbus
 			// GetBytes is little-endian on the Windows platforms this runs on, so bytes 4 to 0 are
 			// copied in reverse.
 			var b = BitConverter.GetBytes(l);
-			this.bba = new byte[5];
-			this.bba[0] = b[4];
-			this.bba[1] = b[3];
-			this.bba[2] = b[2];
-			this.bba[3] = b[1];
-			this.bba[4] = b[0];
+			this.bytes = new byte[5];
+			this.bytes[0] = b[4];
+			this.bytes[1] = b[3];
+			this.bytes[2] = b[2];
+			this.bytes[3] = b[1];
+			this.bytes[4] = b[0];
 		}
 		#endregion
 
@@ -65,13 +65,13 @@ namespace Norletec.Instruments.Hartbus
 		#endregion
 
 		#region properties
-		public int Length { get { return this.bba.Length; } }
+		public int Length { get { return this.bytes.Length; } }
 		#endregion
 
 		#region methods
 		public byte[] GetBytes()
 		{
-			return (byte[])this.bba.Clone();
+			return (byte[])this.bytes.Clone();
 		}
 
 		/// <summary>
@@ -80,22 +80,22 @@ namespace Norletec.Instruments.Hartbus
 		/// </summary>
 		public ulong GetValue()
 		{
-			ulong temp = 0;
-			if (1 == this.bba.Length) return this.bba[0];
+			ulong value = 0;
+			if (1 == this.bytes.Length) return this.bytes[0];
 			else
 			{
-				temp += ((ulong)this.bba[0]) << 32;
-				temp += ((ulong)this.bba[1]) << 24;
-				temp += ((ulong)this.bba[2]) << 16;
-				temp += ((ulong)this.bba[3]) << 8;
-				temp += ((ulong)this.bba[4]) << 0;
-				return temp;
+				value += ((ulong)this.bytes[0]) << 32;
+				value += ((ulong)this.bytes[1]) << 24;
+				value += ((ulong)this.bytes[2]) << 16;
+				value += ((ulong)this.bytes[3]) << 8;
+				value += ((ulong)this.bytes[4]) << 0;
+				return value;
 			}
 		}
 		#endregion
 
-		public int Master { get { return 0 == (this.bba[0] & 0x80) ? 0 : 1; } }
-		public bool BurstMode { get { return 0 != (this.bba[0] & 0x40); } }
+		public int Master { get { return 0 == (this.bytes[0] & 0x80) ? 0 : 1; } }
+		public bool BurstMode { get { return 0 != (this.bytes[0] & 0x40); } }
 		/// <summary>
 		/// The shift keeps the master and burst bits, so for a long address they appear in the top
 		/// bits of this value.
