@@ -11,15 +11,15 @@ namespace Norletec.Instruments.Modbus
 	public class ModbusDevice : Component
 	{
 		#region Dispose
-		bool baj = false;
+		bool disposed = false;
 		/// <summary>
 		/// The flag makes a second Dispose a no-op, so the port is closed at most once here.
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
-			if (baj)
+			if (disposed)
 				return; // To detect redundant calls
-			baj = true;
+			disposed = true;
 			if (disposing)
 			{
 				Disconnect();
@@ -129,13 +129,13 @@ namespace Norletec.Instruments.Modbus
 
 		#region properties
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private readonly AdxPort bak;
-		public AdxPort Port { get => bak; }
+		private readonly AdxPort port;
+		public AdxPort Port { get => port; }
 
-		ModbusMode bal = ModbusMode.Ascii;
+		ModbusMode mode = ModbusMode.Ascii;
 		public ModbusMode Mode
 		{
-			get => bal;
+			get => mode;
 			set
 			{
 				// Framing is fixed while the port is open, so a change is refused then.
@@ -144,16 +144,16 @@ namespace Norletec.Instruments.Modbus
 					var msg = Port.AdxName + Strings.c10.bkr;
 					throw new InvalidOperationException(msg);
 				}
-				bal = value;
+				mode = value;
 				// ASCII framing uses 7 data bits, RTU uses 8.
-				Port.Databits = ModbusMode.Ascii == bal ? 7 : 8;
+				Port.Databits = ModbusMode.Ascii == mode ? 7 : 8;
 			}
 		}
 
-		ModbusParity bam = ModbusParity.Even;
+		ModbusParity parity = ModbusParity.Even;
 		public ModbusParity Parity
 		{
-			get => bam;
+			get => parity;
 			set
 			{
 				if (Port.IsOpen)
@@ -161,7 +161,7 @@ namespace Norletec.Instruments.Modbus
 					var msg = Port.AdxName + Strings.c10.bkr;
 					throw new InvalidOperationException(msg);
 				}
-				bam = value;
+				parity = value;
 			}
 		}
 		#endregion
@@ -171,7 +171,7 @@ namespace Norletec.Instruments.Modbus
 		{
 			if (container != null)
 				container.Add(this);
-			bak = AdxPort.Create(adxportname, baudrate);
+			port = AdxPort.Create(adxportname, baudrate);
 		}
 
 		public ModbusDevice(string adxportname, uint baudrate)

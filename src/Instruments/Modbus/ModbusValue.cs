@@ -19,12 +19,12 @@ namespace Norletec.Instruments.Modbus
 		/// </summary>
 		public ModbusValue(string name, ushort register_address, ushort register_count, string content_type, object content, string content_unit)
 		{
-			ban = name;
-			bao = register_address;
-			bap = register_count;
-			baq = content_type;
+			this.name = name;
+			registerAddress = register_address;
+			registerCount = register_count;
+			contentType = content_type;
 			Content = content;
-			bas = content_unit;
+			contentUnit = content_unit;
 		}
 
 		/// <summary>
@@ -54,28 +54,28 @@ namespace Norletec.Instruments.Modbus
 		#region Properties
 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private readonly string ban;
-		public string Name { get => ban; }
+		private readonly string name;
+		public string Name { get => name; }
 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private readonly ushort bao;
-		public ushort RegisterAddress { get => bao; }
+		private readonly ushort registerAddress;
+		public ushort RegisterAddress { get => registerAddress; }
 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private readonly ushort bap;
-		public ushort RegisterCount { get => bap; }
+		private readonly ushort registerCount;
+		public ushort RegisterCount { get => registerCount; }
 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private readonly string baq;
-		public string ContentType { get => baq; }
+		private readonly string contentType;
+		public string ContentType { get => contentType; }
 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private object bar;
-		public object Content { get => bar; set => bar = value; }
+		private object content;
+		public object Content { get => content; set => content = value; }
 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private readonly string bas;
-		public string ContentUnit { get => bas; }
+		private readonly string contentUnit;
+		public string ContentUnit { get => contentUnit; }
 		#endregion
 
 		/// <summary>
