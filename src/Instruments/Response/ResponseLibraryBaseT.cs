@@ -13,13 +13,13 @@ namespace Norletec.Instruments.Response
 	{
 		#region private
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private XDocument baf;
+		private XDocument xDoc;
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private ResponseItemCollectionT bag;
+		private ResponseItemCollectionT items;
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private string bah;
+		private string description;
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private string bai;
+		private string lampType;
 		#endregion
 
 		public ResponseLibraryBaseT()
@@ -27,10 +27,10 @@ namespace Norletec.Instruments.Response
 		}
 
 		#region Properties
-		public XDocument XDoc { get => baf; private set => baf = value; }
-		public ResponseItemCollectionT Items { get => bag; protected set => bag = value; }
-		public string Description { get => bah; protected set => bah = value; }
-		public string LampType { get => bai; protected set => bai = value; }
+		public XDocument XDoc { get => xDoc; private set => xDoc = value; }
+		public ResponseItemCollectionT Items { get => items; protected set => items = value; }
+		public string Description { get => description; protected set => description = value; }
+		public string LampType { get => lampType; protected set => lampType = value; }
 		#endregion
 
 		#region Methods
