@@ -17,7 +17,7 @@ namespace Norletec.Instruments
 
         private byte[] _data;
 
-        private Measurement.MeasRow _ylt;
+        private Measurement.MeasRow _values;
 
         internal AdxDeviceLoggingItemT(AdxDeviceLogging owner)
         {
@@ -95,7 +95,7 @@ namespace Norletec.Instruments
             if (null == _data)
                 return;
             // Builds a fresh row on each call, so values from an earlier record never carry over.
-            _ylt = new Measurement.MeasRow(string.Format(HardCoded.AdxDeviceLoggingItemT.FormatOfIdent_1x, Ident));
+            _values = new Measurement.MeasRow(string.Format(HardCoded.AdxDeviceLoggingItemT.FormatOfIdent_1x, Ident));
             int index = 0;
             // The name, unit, type and divider lists are indexed in parallel and must be equally
             // long. Their order must match the byte layout of _data, because each field is read at
@@ -111,42 +111,42 @@ namespace Norletec.Instruments
                 {
                     // index advances by the width of the source type: 1, 2, 4 or 8 bytes.
                     case HardCoded.AdxDeviceLoggingItemT.SrcUint8:
-                        _ylt.AddOrReplace(_YLT((byte)_data[index++], name, unit, dt, divider));
+                        _values.AddOrReplace(_ToMeasValue(_data[index++], name, unit, dt, divider));
                         break;
                     case HardCoded.AdxDeviceLoggingItemT.SrcInt16:
-                        _ylt.AddOrReplace(_YLT((Int16)BitConverter.ToInt16(_data, index), name, unit, dt, divider));
+                        _values.AddOrReplace(_ToMeasValue(BitConverter.ToInt16(_data, index), name, unit, dt, divider));
                         index += 2;
                         break;
                     case HardCoded.AdxDeviceLoggingItemT.SrcUint16:
-                        _ylt.AddOrReplace(_YLT((UInt16)BitConverter.ToUInt16(_data, index), name, unit, dt, divider));
+                        _values.AddOrReplace(_ToMeasValue(BitConverter.ToUInt16(_data, index), name, unit, dt, divider));
                         index += 2;
                         break;
                     case HardCoded.AdxDeviceLoggingItemT.SrcInt32:
-                        _ylt.AddOrReplace(_YLT((Int32)BitConverter.ToInt32(_data, index), name, unit, dt, divider));
+                        _values.AddOrReplace(_ToMeasValue(BitConverter.ToInt32(_data, index), name, unit, dt, divider));
                         index += 4;
                         break;
                     case HardCoded.AdxDeviceLoggingItemT.SrcUint32:
-                        _ylt.AddOrReplace(_YLT((UInt32)BitConverter.ToUInt32(_data, index), name, unit, dt, divider));
+                        _values.AddOrReplace(_ToMeasValue(BitConverter.ToUInt32(_data, index), name, unit, dt, divider));
                         index += 4;
                         break;
                     case HardCoded.AdxDeviceLoggingItemT.SrcInt64:
-                        _ylt.AddOrReplace(_YLT((Int64)BitConverter.ToInt64(_data, index), name, unit, dt, divider));
+                        _values.AddOrReplace(_ToMeasValue(BitConverter.ToInt64(_data, index), name, unit, dt, divider));
                         index += 8;
                         break;
                     case HardCoded.AdxDeviceLoggingItemT.SrcUint64:
-                        _ylt.AddOrReplace(_YLT((UInt64)BitConverter.ToUInt64(_data, index), name, unit, dt, divider));
+                        _values.AddOrReplace(_ToMeasValue(BitConverter.ToUInt64(_data, index), name, unit, dt, divider));
                         index += 8;
                         break;
                     case HardCoded.AdxDeviceLoggingItemT.SrcFloat32:
-                        _ylt.AddOrReplace(_YLT((float)BitConverter.ToSingle(_data, index), name, unit, dt, divider));
+                        _values.AddOrReplace(_ToMeasValue(BitConverter.ToSingle(_data, index), name, unit, dt, divider));
                         index += 4;
                         break;
                     case HardCoded.AdxDeviceLoggingItemT.SrcFloat64:
-                        _ylt.AddOrReplace(_YLT((double)BitConverter.ToDouble(_data, index), name, unit, dt, divider));
+                        _values.AddOrReplace(_ToMeasValue(BitConverter.ToDouble(_data, index), name, unit, dt, divider));
                         index += 8;
                         break;
                     case HardCoded.AdxDeviceLoggingItemT.DstBol:
-                        _ylt.AddOrReplace(_YLT((byte)_data[index], name, unit, dt, divider));
+                        _values.AddOrReplace(_ToMeasValue(_data[index], name, unit, dt, divider));
                         index += 1;
                         break;
                     case HardCoded.AdxDeviceLoggingItemT.DstStr:
@@ -154,7 +154,7 @@ namespace Norletec.Instruments
                         // Trailing zero padding is trimmed from the shown value.
                         var val = System.Text.Encoding.UTF8.GetString(_data, index, DataSize - index);
                         index += val.Length;
-                        _ylt.AddOrReplace(new Measurement.MeasValue(name, val.TrimEnd('\0'), unit, Measurement.States.Valid));
+                        _values.AddOrReplace(new Measurement.MeasValue(name, val.TrimEnd('\0'), unit, Measurement.States.Valid));
                         break;
                     // An unknown source type adds no value and does not move index.
                     default:
@@ -167,33 +167,32 @@ namespace Norletec.Instruments
         /// Scales the raw value by the divider, parsed from text on each call. An unparsable
         /// divider throws.
         /// </summary>
-        private Measurement.MeasValue _YLT(object obj, string name, string unit, string dstType, string divider)
+        private Measurement.MeasValue _ToMeasValue(object raw, string name, string unit, string dstType, string divider)
         {
-            var idx = dstType;
-            switch (idx)
+            switch (dstType)
             {
                 case HardCoded.AdxDeviceLoggingItemT.DstBitInt64:
-                    Int64 yd = Convert.ToInt64(obj);
+                    Int64 rawInt = Convert.ToInt64(raw);
                     // Integer division truncates toward zero. For example, 1234 / 10 gives 123,
                     // and -7 / 2 gives -3. A divider of 0 throws.
-                    Int64 xd = Int64.Parse(divider);
-                    return new Measurement.MeasValue(name, yd / xd, unit, Measurement.States.Valid);
+                    Int64 intDivider = Int64.Parse(divider);
+                    return new Measurement.MeasValue(name, rawInt / intDivider, unit, Measurement.States.Valid);
 
                 case HardCoded.AdxDeviceLoggingItemT.DstBitFloat64:
-                    double yt = Convert.ToDouble(obj);
+                    double rawFloat = Convert.ToDouble(raw);
                     // Keeps fractions: 1234 / 10 gives 123.4. A divider of 0 gives infinity or NaN
                     // rather than an exception.
-                    double xt = double.Parse(divider);
-                    return new Measurement.MeasValue(name, yt / xt, unit, Measurement.States.Valid);
+                    double floatDivider = double.Parse(divider);
+                    return new Measurement.MeasValue(name, rawFloat / floatDivider, unit, Measurement.States.Valid);
 
                 case HardCoded.AdxDeviceLoggingItemT.DstBol:
                     // Only a raw value of exactly 1 is true; 2 or 255 read as false.
-                    bool bt = (1 == Convert.ToByte(obj));
-                    return new Measurement.MeasValue(name, bt, Measurement.States.Valid);
+                    bool isTrue = (1 == Convert.ToByte(raw));
+                    return new Measurement.MeasValue(name, isTrue, Measurement.States.Valid);
 
                 default:
                     // Any other destination type passes the raw value through unscaled.
-                    return new Measurement.MeasValue(name, obj, unit, obj, obj, Measurement.States.Valid);
+                    return new Measurement.MeasValue(name, raw, unit, raw, raw, Measurement.States.Valid);
             }
         }
 
@@ -204,10 +203,10 @@ namespace Norletec.Instruments
                 // Each call builds a new row: ident and timestamp first, then the collated values.
                 // Before any record is loaded, only those two appear.
                 var mrow = new Measurement.MeasRow(string.Format(HardCoded.AdxDeviceLoggingItemT.FormatOfIdent_1x, Ident));
-                mrow.AddOrReplace(new Measurement.MeasValue(HardCoded.AdxDeviceLoggingItemT.RefId_3, (long)Ident, Measurement.States.Valid));
-                mrow.AddOrReplace(new Measurement.MeasValue(HardCoded.AdxDeviceLoggingItemT.Timestamp_3, TimeStamp.FormatAsIsoDateTime(), Measurement.States.Valid));
-                if (null != _ylt)
-                    mrow.AddOrReplace(_ylt);
+                mrow.AddOrReplace(new Measurement.MeasValue(HardCoded.AdxDeviceLoggingItemT.RefId, (long)Ident, Measurement.States.Valid));
+                mrow.AddOrReplace(new Measurement.MeasValue(HardCoded.AdxDeviceLoggingItemT.Timestamp, TimeStamp.FormatAsIsoDateTime(), Measurement.States.Valid));
+                if (null != _values)
+                    mrow.AddOrReplace(_values);
                 return mrow;
             }
         }
@@ -269,7 +268,7 @@ namespace Norletec.Instruments
             {
                 string response = Owner.Transmit(string.Format(HardCoded.AdxDeviceStatus.CmdReadStatusName_1x, i), 1).Parameter;
                 // Undefined entries are stored as a placeholder, so the count stays 64.
-                string entry = (HardCoded.AdxDeviceStatus.ToBeDefined == response) ? HardCoded.AdxDeviceStatus.Unkown : response;
+                string entry = (HardCoded.AdxDeviceStatus.ToBeDefined == response) ? HardCoded.AdxDeviceStatus.Unknown : response;
                 Descriptions.Add(entry);
             }
         }

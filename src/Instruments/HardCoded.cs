@@ -21,8 +21,8 @@ namespace Norletec.Instruments
             public const string DstBitInt64 = "int";
             public const string DstBitFloat64 = "float";
             public const string FormatOfIdent_1x = "Log {0:X8}";
-            public const string RefId_3 = "RefId";
-            public const string Timestamp_3 = "Timestamp";
+            public const string RefId = "RefId";
+            public const string Timestamp = "Timestamp";
         }
 
         internal static class AdxDeviceStatus
@@ -30,7 +30,7 @@ namespace Norletec.Instruments
             public const string CmdReadStatus = "sys.status";
             public const string CmdReadStatusName_1x = "sys.statusname[{0}]";
             public const string ToBeDefined = "tbd";
-            public const string Unkown = "unknown";
+            public const string Unknown = "unknown";
             public const string ExDescMismatch = "The status descriptions are not read from the device.";
             public const string FormatOfStatusBit_2 = "D2";
             public const string DescSeparator = ": ";
