@@ -56,7 +56,7 @@ namespace Norletec.Instruments
 
 		#region properties
 		public AdxPort Port { get; }
-		public string PortName => Port.AdxName;
+		public string PortName => Port.PortName;
 		public uint PortBaudrate => Port.Baudrate;
 		public AdxAddress Address { get; set; } = AdxAddress.Default;
 		public bool RtsState { get => Port.RtsState; set => Port.RtsState = value; }

@@ -42,7 +42,6 @@ namespace Norletec.Instruments
             return new AdxPort(Channel.Create(name, baudrate, 8));
         }
 
-        public string AdxName => channel.PortName;
         public string PortName => channel.PortName;
         public uint Baudrate => channel.PortBaudrate;
         public uint TransmitTimeout { get; set; } = DefaultTransmitTimeout;
@@ -78,7 +77,7 @@ namespace Norletec.Instruments
 
         public void Write(byte[] bytes)
         {
-            if (!IsOpen) throw new InvalidOperationException(AdxName + NorletecResources.Error_PortNotOpen);
+            if (!IsOpen) throw new InvalidOperationException(PortName + NorletecResources.Error_PortNotOpen);
             channel.WriteBytes(new List<byte>(bytes));
         }
 
@@ -88,7 +87,7 @@ namespace Norletec.Instruments
         /// </summary>
         public byte[] Read()
         {
-            if (!IsOpen) throw new InvalidOperationException(AdxName + NorletecResources.Error_PortNotOpen);
+            if (!IsOpen) throw new InvalidOperationException(PortName + NorletecResources.Error_PortNotOpen);
             var received = new List<byte>();
             var sw = System.Diagnostics.Stopwatch.StartNew();
             long last = 0;

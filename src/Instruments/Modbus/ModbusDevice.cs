@@ -42,7 +42,7 @@ namespace Norletec.Instruments.Modbus
 				case ModbusMode.Ascii: TransmitAscii(tx, out rx); break;
 				case ModbusMode.Rtu: TransmitRtu(tx, out rx); break;
 				// Only Ascii and Rtu can be sent; any other Mode value throws.
-				default: throw new Exception(string.Format(Strings.c10.bko, Port.AdxName, Mode));
+				default: throw new Exception(string.Format(Strings.c10.bko, Port.PortName, Mode));
 			}
 		}
 
@@ -141,7 +141,7 @@ namespace Norletec.Instruments.Modbus
 				// Framing is fixed while the port is open, so a change is refused then.
 				if (Port.IsOpen)
 				{
-					var msg = Port.AdxName + Strings.c10.bkr;
+					var msg = Port.PortName + Strings.c10.bkr;
 					throw new InvalidOperationException(msg);
 				}
 				mode = value;
@@ -158,7 +158,7 @@ namespace Norletec.Instruments.Modbus
 			{
 				if (Port.IsOpen)
 				{
-					var msg = Port.AdxName + Strings.c10.bkr;
+					var msg = Port.PortName + Strings.c10.bkr;
 					throw new InvalidOperationException(msg);
 				}
 				parity = value;
