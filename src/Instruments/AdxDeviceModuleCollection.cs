@@ -20,7 +20,7 @@ namespace Norletec.Instruments
 		public AdxDevice Owner { get => this.owner; }
 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private readonly IReadOnlyList<AdxDeviceModule> items = new List<AdxDeviceModule>();
+		private readonly List<AdxDeviceModule> items = new List<AdxDeviceModule>();
 		public IReadOnlyList<AdxDeviceModule> Items { get => this.items; }
 		public IReadOnlyList<string> Names { get => new List<string>(Items.Select(w => w.Name)); }
 
@@ -63,32 +63,30 @@ namespace Norletec.Instruments
 				index++;
 			}
 
-			// This cast works only because the field is created as a List.
-			List<AdxDeviceModule> tmp = (List<AdxDeviceModule>)Items;
-			tmp.Clear();
-			tmp.AddRange(buf);
+			items.Clear();
+			items.AddRange(buf);
 		}
 
 
 		public string MeasRowName => Owner.Info.Name + StringTable.MDevInfoNameNLL + Owner.Info.SerialNo;
 
 
-		private MeasRowUniqueCollection measColCol;
+		private MeasRowUniqueCollection measRows;
 		/// <summary>
 		/// One collection is created on the first call and reused by later calls. Each call adds a
 		/// fresh row per module, with at most 200 values each.
 		/// </summary>
 		public MeasRowCollection MeasValuesFromDevice()
 		{
-			if (measColCol == null)
+			if (measRows == null)
 			{
-				measColCol = new MeasRowUniqueCollection();
+				measRows = new MeasRowUniqueCollection();
 			}
 
 			foreach (AdxDeviceModule module in Items)
 			{
-				MeasRow measCol = new MeasRow(module.Name);
-				measCol.Group = MeasRowName;
+				MeasRow measRow = new MeasRow(module.Name);
+				measRow.Group = MeasRowName;
 				for (int i = 0; i < 200; i++)
 				{
 					AdxMessage m = Owner.Transmit(string.Format(StringTable.MDevModuleMeasCmdFormat, module.Name, i), 3);
@@ -97,12 +95,12 @@ namespace Norletec.Instruments
 						break;
 					}
 					MeasValue value = MeasValue.ParseDeviceText(m.Parameter);
-					measCol.AddOrReplace(value);
+					measRow.AddOrReplace(value);
 				}
-				measColCol.Add(measCol);
+				measRows.Add(measRow);
 			}
 
-			return measColCol;
+			return measRows;
 		}
 	}
 }

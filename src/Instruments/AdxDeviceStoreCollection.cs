@@ -51,7 +51,7 @@ namespace Norletec.Instruments
 		}
 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private readonly IReadOnlyList<AdxDeviceStore> items = new List<AdxDeviceStore>();
+		private readonly List<AdxDeviceStore> items = new List<AdxDeviceStore>();
 		public AdxDevice Owner { get => this.owner; }
 		public IReadOnlyList<AdxDeviceStore> Items { get => this.items; }
 
@@ -99,10 +99,9 @@ namespace Norletec.Instruments
 				index++;
 			}
 
-			List<AdxDeviceStore> tmp = (List<AdxDeviceStore>)Items;
-			tmp.Clear();
+			items.Clear();
 			// Items end up sorted by name, not in device index order.
-			tmp.AddRange(buf.OrderBy(w => w.Name));
+			items.AddRange(buf.OrderBy(w => w.Name));
 		}
 
 
@@ -115,10 +114,7 @@ namespace Norletec.Instruments
 		{
 			get
 			{
-				string str = Owner.Info.Name;
-				string str2 = Owner.Info.SerialNo;
-				string str3 = DateTime.Now.FormatAsFilenamePart();
-				return $"{str}{StringTable.SymbolMinus}{str2}{StringTable.SymbolHypen}{str3}";
+				return $"{Owner.Info.Name}{StringTable.SymbolMinus}{Owner.Info.SerialNo}{StringTable.SymbolHypen}{DateTime.Now.FormatAsFilenamePart()}";
 			}
 		}
 
@@ -132,9 +128,9 @@ namespace Norletec.Instruments
 			{
 				StringBuilder sb = new StringBuilder();
 				sb.Append(StringTable.COpenWell);
-				sb.Append($"{StringTable.Md + DateTime.Now.FormatAsFilenamePart() + StringTable.Md1}");
-				sb.Append($"{StringTable.Md2 + Owner.Info.Name + StringTable.Md3}");
-				sb.Append($"{StringTable.Md4 + Owner.Info.SerialNo + StringTable.Md5}");
+				sb.Append(StringTable.Md + DateTime.Now.FormatAsFilenamePart() + StringTable.Md1);
+				sb.Append(StringTable.Md2 + Owner.Info.Name + StringTable.Md3);
+				sb.Append(StringTable.Md4 + Owner.Info.SerialNo + StringTable.Md5);
 				foreach (AdxDeviceStore store in Items)
 					sb.Append(store.FileContent);
 				sb.Append(StringTable.ACloseWell);
