@@ -81,8 +81,8 @@ namespace Norletec.Instruments.Modbus
 			tx.SetDataUInt16(0, (ushort)(register - ModbusMessage.Fct04RegOffset));
 			// Registers are 16 bits, so an odd byte count is rounded down: 7 bytes asks for 3
 			// registers.
-			int u16c = bytecount / 2;
-			tx.SetDataUInt16(2, (ushort)u16c);
+			int registercount = bytecount / 2;
+			tx.SetDataUInt16(2, (ushort)registercount);
 			return Transmit(tx);
 		}
 
@@ -118,8 +118,8 @@ namespace Norletec.Instruments.Modbus
 		public ushort ReadFct08(byte slave, ushort subfunction)
 		{
 			var tx = new ModbusMessage(slave, 0x08);
-			tx.SetDataUInt16(0, (ushort)subfunction);
-			tx.SetDataUInt16(2, (ushort)0);
+			tx.SetDataUInt16(0, subfunction);
+			tx.SetDataUInt16(2, 0);
 			var rx = Transmit(tx);
 			// Reads the 16-bit word at data offset 2, the word after the echoed subfunction.
 			return rx.GetDataUInt16(2);
@@ -141,8 +141,7 @@ namespace Norletec.Instruments.Modbus
 				// Framing is fixed while the port is open, so a change is refused then.
 				if (Port.IsOpen)
 				{
-					var msg = Port.PortName + Strings.c10.bkr;
-					throw new InvalidOperationException(msg);
+					throw new InvalidOperationException(Port.PortName + Strings.c10.bkr);
 				}
 				mode = value;
 				// ASCII framing uses 7 data bits, RTU uses 8.
@@ -158,8 +157,7 @@ namespace Norletec.Instruments.Modbus
 			{
 				if (Port.IsOpen)
 				{
-					var msg = Port.PortName + Strings.c10.bkr;
-					throw new InvalidOperationException(msg);
+					throw new InvalidOperationException(Port.PortName + Strings.c10.bkr);
 				}
 				parity = value;
 			}
