@@ -115,7 +115,7 @@ namespace Norletec.Instruments.Communication
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private readonly FTD2XX _FTD2XX;
         private ConcurrentQueue<byte> read_queue = new ConcurrentQueue<byte>();
-        private EventThread ch;
+        private EventThread eventThread;
 
         #endregion
 
@@ -184,10 +184,10 @@ namespace Norletec.Instruments.Communication
             // auto-reset, so each wait consumes one signal.
             Driver.SetEventNotification(1, waithandle);
 
-            ch = new EventThread(waithandle);
+            eventThread = new EventThread(waithandle);
             // The handler must be attached before Start, or early data signals are lost.
-            ch.Signaled += OnDataAvailable;
-            ch.Start();
+            eventThread.Signaled += OnDataAvailable;
+            eventThread.Start();
         }
 
         public override bool IsOpen { get { return Driver.IsOpen; } }
@@ -198,8 +198,8 @@ namespace Norletec.Instruments.Communication
             {
                 // The event thread is stopped before the driver closes, so OnDataAvailable does
                 // not read from a closed device.
-                ch?.Quit();
-                ch = null;
+                eventThread?.Quit();
+                eventThread = null;
 
                 // Closing an unopened driver is a no-op.
                 if (!Driver.IsOpen) return;
@@ -226,10 +226,10 @@ namespace Norletec.Instruments.Communication
             {
                 uint len = 0;
 
-                Byte[] aText = { value };
+                Byte[] bytes = { value };
                 // The byte count actually written is not checked; the return value is false when
                 // the driver reports an error.
-                return FTD2XX.FT_STATUS.FT_OK == Driver.Write(aText, 1, ref len);
+                return FTD2XX.FT_STATUS.FT_OK == Driver.Write(bytes, 1, ref len);
             }
             catch (Exception ex) { Norletec.Diagnostics.Trace.Exc(ex); throw; }
         }

@@ -39,7 +39,7 @@ namespace Norletec.Instruments.Communication
             // Only 7 or 8 data bits are accepted, and the check runs before the port object is
             // built.
             if (! (7 == PortDatabits || 8 == PortDatabits))
-                throw new Exception(Resources.PacketInformationError);
+                throw new Exception(Resources.UnsupportedDatabits);
 
             // The port is fixed at one stop bit, no parity and no handshake, with 1000 ms read and
             // write timeouts. DTR starts on and RTS starts off.
@@ -183,11 +183,11 @@ namespace Norletec.Instruments.Communication
                 int bytesToRead = SerialPort.BytesToRead;
                 if (bytesToRead == 0)
                     return false;
-                byte[] tmp = new byte[bytesToRead];
+                byte[] buffer = new byte[bytesToRead];
                 // Read may return fewer bytes than the snapshot length; only those are added to
                 // the list.
-                Array.Resize(ref tmp, SerialPort.Read(tmp, 0, bytesToRead));
-                values.AddRange(tmp);
+                Array.Resize(ref buffer, SerialPort.Read(buffer, 0, bytesToRead));
+                values.AddRange(buffer);
                 return true;
             }
             catch (Exception exc)

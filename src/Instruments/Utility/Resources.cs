@@ -3,6 +3,6 @@ namespace Norletec.Instruments.Utility
     internal static class Resources
     {
         public const string Ok = "OK";
-        public const string PacketInformationError = "Only 7 or 8 data bits are supported.";
+        public const string UnsupportedDatabits = "Only 7 or 8 data bits are supported.";
     }
 }
