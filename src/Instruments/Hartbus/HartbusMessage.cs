@@ -58,10 +58,10 @@ namespace Norletec.Instruments.Hartbus
             //
             // count leading preambles first
             //
-            int leadingpreambeles = 0;
-            while (0xFF == bytes[leadingpreambeles]) leadingpreambeles++;
+            int leadingpreambles = 0;
+            while (0xFF == bytes[leadingpreambles]) leadingpreambles++;
             // At least five 0xFF preambles are required in front of the delimiter.
-            if (5 > leadingpreambeles)
+            if (5 > leadingpreambles)
             {
                 throw new ArgumentException(Norletec.Strings.NorletecResources.Error_TooFewPreambles, Norletec.Strings.NorletecResources.Name_Bytes);
             }
@@ -69,7 +69,7 @@ namespace Norletec.Instruments.Hartbus
             //
             // determine indexes
             //
-            int index = leadingpreambeles;
+            int index = leadingpreambles;
             int indexdelimiter = index;
             byte delimiter = bytes[indexdelimiter];
             int offsetaddresses = indexdelimiter + 1;
@@ -91,7 +91,7 @@ namespace Norletec.Instruments.Hartbus
             byte checksum = bytes[offsetchecksum];
             // XOR runs from the delimiter through the last data byte. Preambles and the checksum
             // itself are excluded.
-            List<byte> msg = bytes.GetRange(leadingpreambeles, (bytes.Count - leadingpreambeles - 1)); // without checksum & preambles
+            List<byte> msg = bytes.GetRange(leadingpreambles, (bytes.Count - leadingpreambles - 1)); // without checksum & preambles
             byte requiredchecksum = CalcChecksum(msg, 0, msg.Count);
             if (checksum != requiredchecksum)
             {
@@ -102,20 +102,20 @@ namespace Norletec.Instruments.Hartbus
             //
             byte[] addressesbuffer = bytes.GetRange(offsetaddresses, lengthaddresses).ToArray();
             //
-            var temp = new HartbusDelimiter(delimiter);
-            var tempaddress = new HartbusAddress(addressesbuffer);
+            var parseddelimiter = new HartbusDelimiter(delimiter);
+            var address = new HartbusAddress(addressesbuffer);
             //
-            byte[] exapansionbuffer = (0 == lengthexpansion) ? null : bytes.GetRange(offsetexpansion, lengthexpansion).ToArray();
-            byte tempcommand = bytes[offsetcommand];
+            byte[] expansionbuffer = (0 == lengthexpansion) ? null : bytes.GetRange(offsetexpansion, lengthexpansion).ToArray();
+            byte command = bytes[offsetcommand];
             byte[] databuffer = (0 == datalength) ? null : bytes.GetRange(offsetdata, datalength).ToArray();
             //
-            if (null == exapansionbuffer) exapansionbuffer = new byte[0];
+            if (null == expansionbuffer) expansionbuffer = new byte[0];
             if (null == databuffer) databuffer = new byte[0];
-            if (3 < exapansionbuffer.Length) throw new ArgumentException(Norletec.Strings.NorletecResources.Error_TooManyExpansionBytes);
+            if (3 < expansionbuffer.Length) throw new ArgumentException(Norletec.Strings.NorletecResources.Error_TooManyExpansionBytes);
 
-            _Address = new HartbusAddress(tempaddress);
-            _Command = tempcommand;
-            _ExpansionBytes = (byte[])exapansionbuffer.Clone();
+            _Address = new HartbusAddress(address);
+            _Command = command;
+            _ExpansionBytes = (byte[])expansionbuffer.Clone();
             _DataBytes = (byte[])databuffer.Clone();
             // Any reply with nonzero command status or device status is rejected here, so
             // subclasses only ever see zero status bytes. A request (frame type 2, STX) carries
@@ -124,9 +124,9 @@ namespace Norletec.Instruments.Hartbus
             if (reply && _DataBytes[0] != 0) throw new ArgumentException(Norletec.Strings.NorletecResources.Error_CommandStatus + _DataBytes[0].ToString());
             if (reply && _DataBytes[1] != 0) throw new ArgumentException(Norletec.Strings.NorletecResources.Error_DeviceStatus + _DataBytes[1].ToString());
 
-            _Delimiter = new HartbusDelimiter(temp);
+            _Delimiter = new HartbusDelimiter(parseddelimiter);
             _Delimiter.ExpansionCount = _ExpansionBytes.Length;
-            _Delimiter.AddressLength = tempaddress.Length;
+            _Delimiter.AddressLength = address.Length;
         }
 
         public HartbusMessage(byte[] bytes)
