@@ -145,7 +145,7 @@ namespace Norletec.Instruments
                         _values.AddOrReplace(_ToMeasValue(BitConverter.ToDouble(_data, index), name, unit, dt, divider));
                         index += 8;
                         break;
-                    case HardCoded.AdxDeviceLoggingItemT.DstBol:
+                    case HardCoded.AdxDeviceLoggingItemT.DstBool:
                         _values.AddOrReplace(_ToMeasValue(_data[index], name, unit, dt, divider));
                         index += 1;
                         break;
@@ -185,7 +185,7 @@ namespace Norletec.Instruments
                     double floatDivider = double.Parse(divider);
                     return new Measurement.MeasValue(name, rawFloat / floatDivider, unit, Measurement.States.Valid);
 
-                case HardCoded.AdxDeviceLoggingItemT.DstBol:
+                case HardCoded.AdxDeviceLoggingItemT.DstBool:
                     // Only a raw value of exactly 1 is true; 2 or 255 read as false.
                     bool isTrue = (1 == Convert.ToByte(raw));
                     return new Measurement.MeasValue(name, isTrue, Measurement.States.Valid);

@@ -16,7 +16,7 @@ namespace Norletec.Instruments
             public const string SrcUint64 = "u64";
             public const string SrcFloat32 = "f32";
             public const string SrcFloat64 = "f64";
-            public const string DstBol = "bool";
+            public const string DstBool = "bool";
             public const string DstStr = "str";
             public const string DstBitInt64 = "int";
             public const string DstBitFloat64 = "float";
