@@ -282,10 +282,10 @@ namespace Norletec.Instruments.Hartbus
         public float GetDataFloat(int index)
         {
             byte[] bytes = new byte[4];
-            bytes[0] += _DataBytes[index + 3];
-            bytes[1] += _DataBytes[index + 2];
-            bytes[2] += _DataBytes[index + 1];
-            bytes[3] += _DataBytes[index + 0];
+            bytes[0] = _DataBytes[index + 3];
+            bytes[1] = _DataBytes[index + 2];
+            bytes[2] = _DataBytes[index + 1];
+            bytes[3] = _DataBytes[index + 0];
             return BitConverter.ToSingle(bytes, 0);
         }
 
@@ -305,8 +305,7 @@ namespace Norletec.Instruments.Hartbus
         {
             // Trailing and leading NULs are removed, so zero-padded fields come back as short
             // strings.
-            string ascii = System.Text.Encoding.ASCII.GetString(_DataBytes, index, length).Trim('\0');
-            return ascii;
+            return System.Text.Encoding.ASCII.GetString(_DataBytes, index, length).Trim('\0');
         }
 
         /// <summary>
