@@ -65,8 +65,7 @@ namespace Norletec.Instruments
             // buffer returns false and leaves this item unchanged.
             if (idx + Owner.LogItemSize > Owner._content.Count)
                 return false;
-            List<byte> ret = Owner._content.GetRange(idx, Owner.LogItemSize);
-            return FromBytes(ret);
+            return FromBytes(Owner._content.GetRange(idx, Owner.LogItemSize));
         }
 
         public bool FromBytes(byte[] bytes)
