@@ -29,7 +29,7 @@ namespace Norletec.Instruments
 			items.Clear();
 			for (int i = 0; i < 100; i++)
 			{
-				AdxMessage sendM = new AdxMessage(string.Format(StringTable.LWork667Cmd, i));
+				AdxMessage sendM = new AdxMessage(string.Format(StringTable.MDevCommandNameCmdFormat, i));
 				if (!Owner.TryTransmit(sendM, out AdxMessage receiveM, 1)) return;
 				if (StringTable.DevResultNone == receiveM.Parameter) return;
 				items.Add(receiveM.Parameter);

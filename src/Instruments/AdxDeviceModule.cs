@@ -35,8 +35,8 @@ namespace Norletec.Instruments
 		public uint CmdTraceLevel
 		{
 			// The device reply is read as a long and cast to uint.
-			get => (uint)Owner.Transmit(StringTable.MSubSysTran + Name + StringTable.LSubSysTran, 1).ParameterAsLong;
-			set => Owner.Transmit(string.Format(StringTable.MSubSysTranFormat, Name, value), 1);
+			get => (uint)Owner.Transmit(StringTable.MSubSysTrace + Name + StringTable.LSubSysIndexEnd, 1).ParameterAsLong;
+			set => Owner.Transmit(string.Format(StringTable.MSubSysTraceFormat, Name, value), 1);
 		}
 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -50,8 +50,8 @@ namespace Norletec.Instruments
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		public string CmdState
 		{
-			get => Owner.Transmit(StringTable.MSubSysSta + Name + StringTable.LSubSysTran, 1).Parameter;
-			set => Owner.Transmit(StringTable.MSubSysSta + Name + StringTable.LSubSysAssi + value, 1);
+			get => Owner.Transmit(StringTable.MSubSysState + Name + StringTable.LSubSysIndexEnd, 1).Parameter;
+			set => Owner.Transmit(StringTable.MSubSysState + Name + StringTable.LSubSysIndexAssign + value, 1);
 		}
 
 		public uint TraceLevel
@@ -106,7 +106,7 @@ namespace Norletec.Instruments
 		{
 			// Same read-back as SetTraceLevel: State holds the device's reply, not the on/off text
 			// that was sent.
-			CmdState = state ? StringTable.LSubSysStaOn : StringTable.LSubSysStaOff;
+			CmdState = state ? StringTable.LSubSysStateOn : StringTable.LSubSysStateOff;
 			State = CmdState;
 		}
 
@@ -130,7 +130,7 @@ namespace Norletec.Instruments
 			// never stored.
 			get => measRow ?? new MeasRow(MeasRowName);
 		}
-		public string MeasRowName { get => StringTable.MDevModuleMeasMeasRowNamePrefix + Owner.Name + StringTable.MDevModuleMeasMeasRowNameSuffix; }
+		public string MeasRowName { get => StringTable.MDevModuleRowNamePrefix + Owner.Name + StringTable.MDevModuleMeasRowNameSuffix; }
 
 
 		public void Clear() => measRow = null;
@@ -184,7 +184,7 @@ namespace Norletec.Instruments
 		{
 			get => measRow ?? new MeasRow(MeasRowName);
 		}
-		public string MeasRowName { get => StringTable.MDevModuleMeasMeasRowNamePrefix + Owner.Name + StringTable.MDevModuleErrRowNameSuffix; }
+		public string MeasRowName { get => StringTable.MDevModuleRowNamePrefix + Owner.Name + StringTable.MDevModuleErrRowNameSuffix; }
 
 
 		public void Clear() => measRow = null;

@@ -68,7 +68,7 @@ namespace Norletec.Instruments
 		}
 
 
-		public string MeasRowName => Owner.Info.Name + StringTable.MDevInfoNameNLL + Owner.Info.SerialNo;
+		public string MeasRowName => Owner.Info.Name + StringTable.MDevInfoSerialNoPrefix + Owner.Info.SerialNo;
 
 
 		private MeasRowUniqueCollection measRows;

@@ -78,7 +78,7 @@ namespace Norletec.Instruments
 			Read();
 		}
 
-		public string SuggestedFiletitle => Owner.Info.Name + StringTable.SymbolMinus + Owner.Info.SerialNo + StringTable.SymbolMinus + Name + StringTable.SymbolHypen + DateTime.Now.FormatAsFilenamePart();
+		public string SuggestedFiletitle => Owner.Info.Name + StringTable.SymbolHyphen + Owner.Info.SerialNo + StringTable.SymbolHyphen + Name + StringTable.SymbolHyphen + DateTime.Now.FormatAsFilenamePart();
 
 		public string FileContent => new XElement(StringTable.StoreFileElement, new XAttribute(StringTable.StoreFileName, Name), new XAttribute(StringTable.StoreFileType, Type), ContentCurrent).ToString();
 

@@ -114,7 +114,7 @@ namespace Norletec.Instruments
 		{
 			get
 			{
-				return $"{Owner.Info.Name}{StringTable.SymbolMinus}{Owner.Info.SerialNo}{StringTable.SymbolHypen}{DateTime.Now.FormatAsFilenamePart()}";
+				return $"{Owner.Info.Name}{StringTable.SymbolHyphen}{Owner.Info.SerialNo}{StringTable.SymbolHyphen}{DateTime.Now.FormatAsFilenamePart()}";
 			}
 		}
 
@@ -127,13 +127,13 @@ namespace Norletec.Instruments
 			get
 			{
 				StringBuilder sb = new StringBuilder();
-				sb.Append(StringTable.COpenWell);
-				sb.Append(StringTable.Md + DateTime.Now.FormatAsFilenamePart() + StringTable.Md1);
-				sb.Append(StringTable.Md2 + Owner.Info.Name + StringTable.Md3);
-				sb.Append(StringTable.Md4 + Owner.Info.SerialNo + StringTable.Md5);
+				sb.Append(StringTable.StoreFileRootOpen);
+				sb.Append(StringTable.StoreFileDateOpen + DateTime.Now.FormatAsFilenamePart() + StringTable.StoreFileDateClose);
+				sb.Append(StringTable.StoreFileDeviceOpen + Owner.Info.Name + StringTable.StoreFileDeviceClose);
+				sb.Append(StringTable.StoreFileSerialNoOpen + Owner.Info.SerialNo + StringTable.StoreFileSerialNoClose);
 				foreach (AdxDeviceStore store in Items)
 					sb.Append(store.FileContent);
-				sb.Append(StringTable.ACloseWell);
+				sb.Append(StringTable.StoreFileRootClose);
 				return sb.ToString().WellFormat();
 			}
 		}

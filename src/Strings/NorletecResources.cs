@@ -11,12 +11,12 @@ namespace Norletec.Strings
         public const string Error_InvalidDatabits = "Only 7 or 8 data bits are supported.";
         public const string Error_PortNotOpen = " is not open.";
         public const string Error_NoAdxPort = "No ADX port found.";
-        public const string __devicecommunication = " for the device communication.";
+        public const string Error_ForDeviceCommunication = " for the device communication.";
         public const string Error_TooManyExpansionBytes = "Too many expansion bytes.";
         public const string Error_MessageTooShort = "The message is too short.";
         public const string Error_TooFewPreambles = "Too few preambles.";
         public const string Error_ChecksumExpected = "Checksum expected ";
-        public const string __ChecksumReceived = ", checksum received ";
+        public const string Error_ChecksumReceived = ", checksum received ";
         public const string Error_CommandStatus = "Command status ";
         public const string Error_DeviceStatus = "Device status ";
         public const string Name_Bytes = "bytes";

@@ -17,7 +17,7 @@ namespace App.Strings
         public const string DevTraceColorPrefixFormat = "[{0}] ";
 
         // Commands
-        public const string LWork667Cmd = "sys.cmd[{0}]";
+        public const string MDevCommandNameCmdFormat = "sys.cmd[{0}]";
         public const string MDevInfoCmd = "sys.info";
         public const string MDevBootCmd = "sys.boot";
         public const string MDevResetCmd = "sys.reset";
@@ -30,13 +30,13 @@ namespace App.Strings
         public const string MDevModuleNameCmdFormat = "subsys.name[{0}]";
         public const string MDevModuleMeasCmdFormat = "subsys.meas[{0},{1}]";
         public const string MDevModuleErrCmdFormat = "subsys.err[{0},{1}]";
-        public const string MSubSysTran = "subsys.trace[";
-        public const string MSubSysTranFormat = "subsys.trace[{0}]={1}";
-        public const string MSubSysSta = "subsys.state[";
-        public const string LSubSysTran = "]";
-        public const string LSubSysAssi = "]=";
-        public const string LSubSysStaOn = "on";
-        public const string LSubSysStaOff = "off";
+        public const string MSubSysTrace = "subsys.trace[";
+        public const string MSubSysTraceFormat = "subsys.trace[{0}]={1}";
+        public const string MSubSysState = "subsys.state[";
+        public const string LSubSysIndexEnd = "]";
+        public const string LSubSysIndexAssign = "]=";
+        public const string LSubSysStateOn = "on";
+        public const string LSubSysStateOff = "off";
         public const string MDevTaskNameCmdFormat = "task.name[{0}]";
         public const string MDevTaskActiveCmd = "task.active";
         public const string MDevTaskActiveSetFormat = "task.active={0}";
@@ -64,22 +64,21 @@ namespace App.Strings
         public const string LDevStoreNameDeviceManConfig = "DeviceManConfig";
 
         // Measurement rows
-        public const string MDevModuleMeasMeasRowNamePrefix = "Module ";
-        public const string MDevModuleMeasMeasRowNameSuffix = " measurements";
+        public const string MDevModuleRowNamePrefix = "Module ";
+        public const string MDevModuleMeasRowNameSuffix = " measurements";
         public const string MDevModuleErrRowNameSuffix = " errors";
-        public const string MDevInfoNameNLL = " #";
+        public const string MDevInfoSerialNoPrefix = " #";
 
         // Hard copy of the stores
-        public const string SymbolMinus = "-";
-        public const string SymbolHypen = "-";
-        public const string COpenWell = "<stores>";
-        public const string Md = "<date>";
-        public const string Md1 = "</date>";
-        public const string Md2 = "<device>";
-        public const string Md3 = "</device>";
-        public const string Md4 = "<serialno>";
-        public const string Md5 = "</serialno>";
-        public const string ACloseWell = "</stores>";
+        public const string SymbolHyphen = "-";
+        public const string StoreFileRootOpen = "<stores>";
+        public const string StoreFileDateOpen = "<date>";
+        public const string StoreFileDateClose = "</date>";
+        public const string StoreFileDeviceOpen = "<device>";
+        public const string StoreFileDeviceClose = "</device>";
+        public const string StoreFileSerialNoOpen = "<serialno>";
+        public const string StoreFileSerialNoClose = "</serialno>";
+        public const string StoreFileRootClose = "</stores>";
         public const string StoreFileElement = "store";
         public const string StoreFileName = "name";
         public const string StoreFileType = "type";

@@ -138,13 +138,13 @@ namespace Norletec.Instruments.Communication
             uint locationid = FTD2XX.AdxPortnameToLocationId(PortName);
 
             if (FTD2XX.FT_STATUS.FT_OK != Driver.OpenByLocation(locationid))
-                throw new Exception(Norletec.Strings.NorletecResources.Error_CannotOpenChannel + PortName + Norletec.Strings.NorletecResources.__devicecommunication);
+                throw new Exception(Norletec.Strings.NorletecResources.Error_CannotOpenChannel + PortName + Norletec.Strings.NorletecResources.Error_ForDeviceCommunication);
             string description;
             // The driver is closed again before a throw, so a failed Open leaves no device open.
             if (FTD2XX.FT_STATUS.FT_OK != Driver.GetDescription(out description))
             {
                 Driver.Close();
-                throw new Exception(Norletec.Strings.NorletecResources.Error_CommunicationChannelCannotbeRead + PortName + Norletec.Strings.NorletecResources.__devicecommunication);
+                throw new Exception(Norletec.Strings.NorletecResources.Error_CommunicationChannelCannotbeRead + PortName + Norletec.Strings.NorletecResources.Error_ForDeviceCommunication);
             }
             PortAdapter = description;
 

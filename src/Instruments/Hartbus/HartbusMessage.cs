@@ -95,7 +95,7 @@ namespace Norletec.Instruments.Hartbus
             byte requiredchecksum = CalcChecksum(msg, 0, msg.Count);
             if (checksum != requiredchecksum)
             {
-                throw new ArgumentException(Norletec.Strings.NorletecResources.Error_ChecksumExpected + requiredchecksum.ToString() + Norletec.Strings.NorletecResources.__ChecksumReceived + checksum.ToString());
+                throw new ArgumentException(Norletec.Strings.NorletecResources.Error_ChecksumExpected + requiredchecksum.ToString() + Norletec.Strings.NorletecResources.Error_ChecksumReceived + checksum.ToString());
             }
             //
             // get delimiter and address
