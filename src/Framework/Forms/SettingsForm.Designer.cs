@@ -11,7 +11,6 @@ namespace Norletec.Framework.Forms {
         // Required designer variable.
         private System.ComponentModel.IContainer components = null;
 
-        private Button[] _menuButtons => _menuButtonsField;
         private TableLayoutPanel tableLayoutPanel1;
         private Panel panelClient;
         private Panel panelMenu;

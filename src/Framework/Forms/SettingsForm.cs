@@ -11,7 +11,7 @@ namespace Norletec.Framework.Forms {
         /// Array order matters: entry i is paired with settings page i in OnLoad, and the last two
         /// entries must stay About and Development, which keep their own pages.
         /// </summary>
-        private readonly Button[] _menuButtonsField;
+        private readonly Button[] _menuButtons;
 
         public SettingsForm() {
             InitializeComponent();
@@ -26,7 +26,7 @@ namespace Norletec.Framework.Forms {
             panelMenu.Font = Style.SettingsForm.MenuFont;
             panelMenu.ForeColor = Style.SettingsForm.MenuForeColor;
             panelMenu.BackColor = Style.SettingsForm.MenuBackColor;
-            _menuButtonsField = new Button[] {
+            _menuButtons = new Button[] {
                 buttonPageApp, buttonPageDevice, buttonPageOnline, buttonPageIO, buttonPageMotion, buttonPageVISCA,
                 buttonPageService, buttonPageLicense, buttonPageDownload, buttonPageUpload, buttonPageAbout, buttonPageDevelopment
             };
