@@ -101,22 +101,22 @@ namespace Norletec.Framework.Pages {
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
 		private PictureBox pictureLogo;
-		private XLabel labelCompanyTitle;
-		private XLabel labelPublishDateTitle;
+		private XLabel labelPhoneTitle;
+		private XLabel labelMailToTitle;
 		private XLabel labelCompany;
 		private XLinkLabel linkMailTo;
 		private XLinkLabel linkHomePage;
 		private XLabel labelProgramTitle;
-		private XLabel labelCompanyName;
+		private XLabel labelProductTitle;
 		private XLabel labelProductName;
 		private XLabel labelVersionTitle;
 		private XLabel labelVersion;
-		private XLabel labelAssemblyTitle;
+		private XLabel labelFileTitle;
+		private XLabel labelReleaseDate;
+		private XLabel labelFolder;
 		private XLabel labelFolderTitle;
-		private XLabel labelPublishDate;
+		private XLabel labelFilename;
 		private XLabel labelPathTitle;
-		private XLabel labelPath;
-		private XLabel labelAssembly;
 
 		#endregion
 		#region Ctor
@@ -132,11 +132,11 @@ namespace Norletec.Framework.Pages {
 			// of 14:05:00 shows as 14.05.00, after the date and one space.
 			string d = ThisProgram.ReleaseDate.FormatAsIsoDate().Replace("-", "/");
 			string t = ThisProgram.ReleaseDate.FormatAsIsoTime().Replace(":", ".");
-			// The date and time go into labelFolderTitle, the file name into labelPath and the
-			// folder into labelPublishDate; the label names do not match what each one shows.
-			labelFolderTitle.Text = d + " " + t;
-			labelPath.Text = ThisProgram.ExecutableFilename;
-			labelPublishDate.Text = ThisProgram.ExecutableFolder;
+			// The date and time go into labelReleaseDate, the file name into labelFilename and the
+			// folder into labelFolder, beside the titles "File:", "Folder:" and "Path:".
+			labelReleaseDate.Text = d + " " + t;
+			labelFilename.Text = ThisProgram.ExecutableFilename;
+			labelFolder.Text = ThisProgram.ExecutableFolder;
 		}
 		#endregion
 		#region Events
@@ -166,10 +166,10 @@ namespace Norletec.Framework.Pages {
 			}
 		}
 		/// <summary>
-		/// Both labelPath and labelPublishDate raise this handler, so double-clicking the file name
+		/// Both labelFilename and labelFolder raise this handler, so double-clicking the file name
 		/// or the folder does the same thing.
 		/// </summary>
-		private void labelPath_DoubleClick(object sender, EventArgs e) {
+		private void labelFilename_DoubleClick(object sender, EventArgs e) {
 			try {
 				string path = ThisProgram.ExecutablePath;
 				// "/select," makes Explorer open the containing folder with the file highlighted;
@@ -202,47 +202,47 @@ namespace Norletec.Framework.Pages {
 		/// the contents of this method with the code editor.
 		/// </summary>
 		private void InitializeComponent() {
-			this.labelCompanyTitle = new XLabel();
-			this.labelPublishDateTitle = new XLabel();
+			this.labelPhoneTitle = new XLabel();
+			this.labelMailToTitle = new XLabel();
 			this.labelCompany = new XLabel();
 			this.linkMailTo = new XLinkLabel();
 			this.linkHomePage = new XLinkLabel();
 			this.pictureLogo = new System.Windows.Forms.PictureBox();
 			this.labelProgramTitle = new XLabel();
-			this.labelCompanyName = new XLabel();
+			this.labelProductTitle = new XLabel();
 			this.labelProductName = new XLabel();
 			this.labelVersionTitle = new XLabel();
 			this.labelVersion = new XLabel();
-			this.labelAssemblyTitle = new XLabel();
+			this.labelFileTitle = new XLabel();
+			this.labelReleaseDate = new XLabel();
+			this.labelFolder = new XLabel();
 			this.labelFolderTitle = new XLabel();
-			this.labelPublishDate = new XLabel();
+			this.labelFilename = new XLabel();
 			this.labelPathTitle = new XLabel();
-			this.labelPath = new XLabel();
-			this.labelAssembly = new XLabel();
 			((System.ComponentModel.ISupportInitialize)(this.pictureLogo)).BeginInit();
 			this.SuspendLayout();
 			//
-			// labelCompanyTitle
+			// labelPhoneTitle
 			//
-			this.labelCompanyTitle.Anchor = (System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left));
-			this.labelCompanyTitle.Location = new System.Drawing.Point(16, 400);
-			this.labelCompanyTitle.Name = "labelCompanyTitle";
-			this.labelCompanyTitle.Size = new System.Drawing.Size(60, 24);
-			this.labelCompanyTitle.TabIndex = 2;
-			this.labelCompanyTitle.Text = "Tel:";
-			this.labelCompanyTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.labelCompanyTitle.XFont = XFonts.Large;
+			this.labelPhoneTitle.Anchor = (System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left));
+			this.labelPhoneTitle.Location = new System.Drawing.Point(16, 400);
+			this.labelPhoneTitle.Name = "labelPhoneTitle";
+			this.labelPhoneTitle.Size = new System.Drawing.Size(60, 24);
+			this.labelPhoneTitle.TabIndex = 2;
+			this.labelPhoneTitle.Text = "Tel:";
+			this.labelPhoneTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.labelPhoneTitle.XFont = XFonts.Large;
 			//
-			// labelPublishDateTitle
+			// labelMailToTitle
 			//
-			this.labelPublishDateTitle.Anchor = (System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left));
-			this.labelPublishDateTitle.Location = new System.Drawing.Point(16, 424);
-			this.labelPublishDateTitle.Name = "labelPublishDateTitle";
-			this.labelPublishDateTitle.Size = new System.Drawing.Size(60, 24);
-			this.labelPublishDateTitle.TabIndex = 2;
-			this.labelPublishDateTitle.Text = "Mail:";
-			this.labelPublishDateTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.labelPublishDateTitle.XFont = XFonts.Large;
+			this.labelMailToTitle.Anchor = (System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left));
+			this.labelMailToTitle.Location = new System.Drawing.Point(16, 424);
+			this.labelMailToTitle.Name = "labelMailToTitle";
+			this.labelMailToTitle.Size = new System.Drawing.Size(60, 24);
+			this.labelMailToTitle.TabIndex = 2;
+			this.labelMailToTitle.Text = "Mail:";
+			this.labelMailToTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.labelMailToTitle.XFont = XFonts.Large;
 			//
 			// labelCompany
 			//
@@ -306,15 +306,15 @@ namespace Norletec.Framework.Pages {
 			this.labelProgramTitle.XFont = XFonts.Extra;
 			this.labelProgramTitle.XForeColor = XColors.NorletecBlue;
 			//
-			// labelCompanyName
+			// labelProductTitle
 			//
-			this.labelCompanyName.AutoSize = true;
-			this.labelCompanyName.Location = new System.Drawing.Point(24, 72);
-			this.labelCompanyName.Name = "labelCompanyName";
-			this.labelCompanyName.Size = new System.Drawing.Size(60, 20);
-			this.labelCompanyName.TabIndex = 2;
-			this.labelCompanyName.Text = "Product:";
-			this.labelCompanyName.XFont = XFonts.Large;
+			this.labelProductTitle.AutoSize = true;
+			this.labelProductTitle.Location = new System.Drawing.Point(24, 72);
+			this.labelProductTitle.Name = "labelProductTitle";
+			this.labelProductTitle.Size = new System.Drawing.Size(60, 20);
+			this.labelProductTitle.TabIndex = 2;
+			this.labelProductTitle.Text = "Product:";
+			this.labelProductTitle.XFont = XFonts.Large;
 			//
 			// labelProductName
 			//
@@ -348,93 +348,93 @@ namespace Norletec.Framework.Pages {
 			this.labelVersion.XFont = XFonts.Large;
 			this.labelVersion.XForeColor = XColors.GrayDark;
 			//
-			// labelAssemblyTitle
+			// labelFileTitle
 			//
-			this.labelAssemblyTitle.AutoSize = true;
-			this.labelAssemblyTitle.Location = new System.Drawing.Point(24, 136);
-			this.labelAssemblyTitle.Name = "labelAssemblyTitle";
-			this.labelAssemblyTitle.Size = new System.Drawing.Size(41, 20);
-			this.labelAssemblyTitle.TabIndex = 2;
-			this.labelAssemblyTitle.Text = "File:";
-			this.labelAssemblyTitle.XFont = XFonts.Large;
+			this.labelFileTitle.AutoSize = true;
+			this.labelFileTitle.Location = new System.Drawing.Point(24, 136);
+			this.labelFileTitle.Name = "labelFileTitle";
+			this.labelFileTitle.Size = new System.Drawing.Size(41, 20);
+			this.labelFileTitle.TabIndex = 2;
+			this.labelFileTitle.Text = "File:";
+			this.labelFileTitle.XFont = XFonts.Large;
 			//
-			// labelFolderTitle
+			// labelReleaseDate
 			//
-			this.labelFolderTitle.Anchor = (System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right));
-			this.labelFolderTitle.Location = new System.Drawing.Point(96, 136);
-			this.labelFolderTitle.Name = "labelFolderTitle";
-			this.labelFolderTitle.Size = new System.Drawing.Size(440, 20);
-			this.labelFolderTitle.TabIndex = 8;
-			this.labelFolderTitle.Text = "......";
-			this.labelFolderTitle.XFont = XFonts.Large;
-			this.labelFolderTitle.XForeColor = XColors.GrayDark;
-			//
-			// labelAssembly
-			//
-			this.labelAssembly.AutoSize = true;
-			this.labelAssembly.Location = new System.Drawing.Point(24, 216);
-			this.labelAssembly.Name = "labelAssembly";
-			this.labelAssembly.Size = new System.Drawing.Size(51, 20);
-			this.labelAssembly.TabIndex = 2;
-			this.labelAssembly.Text = "Path:";
-			this.labelAssembly.XFont = XFonts.Large;
-			//
-			// labelPublishDate
-			//
-			this.labelPublishDate.Anchor = (System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right));
-			this.labelPublishDate.AutoEllipsis = true;
-			this.labelPublishDate.Location = new System.Drawing.Point(96, 216);
-			this.labelPublishDate.Name = "labelPublishDate";
-			this.labelPublishDate.Size = new System.Drawing.Size(440, 114);
-			this.labelPublishDate.TabIndex = 8;
-			this.labelPublishDate.Text = "......";
-			this.labelPublishDate.XFont = XFonts.Large;
-			this.labelPublishDate.XForeColor = XColors.GrayDark;
-			this.labelPublishDate.DoubleClick += new EventHandler(this.labelPath_DoubleClick);
+			this.labelReleaseDate.Anchor = (System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right));
+			this.labelReleaseDate.Location = new System.Drawing.Point(96, 136);
+			this.labelReleaseDate.Name = "labelReleaseDate";
+			this.labelReleaseDate.Size = new System.Drawing.Size(440, 20);
+			this.labelReleaseDate.TabIndex = 8;
+			this.labelReleaseDate.Text = "......";
+			this.labelReleaseDate.XFont = XFonts.Large;
+			this.labelReleaseDate.XForeColor = XColors.GrayDark;
 			//
 			// labelPathTitle
 			//
 			this.labelPathTitle.AutoSize = true;
-			this.labelPathTitle.Location = new System.Drawing.Point(24, 192);
+			this.labelPathTitle.Location = new System.Drawing.Point(24, 216);
 			this.labelPathTitle.Name = "labelPathTitle";
-			this.labelPathTitle.Size = new System.Drawing.Size(66, 20);
+			this.labelPathTitle.Size = new System.Drawing.Size(51, 20);
 			this.labelPathTitle.TabIndex = 2;
-			this.labelPathTitle.Text = "Folder:";
+			this.labelPathTitle.Text = "Path:";
 			this.labelPathTitle.XFont = XFonts.Large;
 			//
-			// labelPath
+			// labelFolder
 			//
-			this.labelPath.Anchor = (System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right));
-			this.labelPath.AutoEllipsis = true;
-			this.labelPath.Location = new System.Drawing.Point(96, 192);
-			this.labelPath.MinimumSize = new System.Drawing.Size(300, 0);
-			this.labelPath.Name = "labelPath";
-			this.labelPath.Size = new System.Drawing.Size(440, 20);
-			this.labelPath.TabIndex = 8;
-			this.labelPath.Text = "......";
-			this.labelPath.XFont = XFonts.Large;
-			this.labelPath.XForeColor = XColors.GrayDark;
-			this.labelPath.DoubleClick += new EventHandler(this.labelPath_DoubleClick);
+			this.labelFolder.Anchor = (System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right));
+			this.labelFolder.AutoEllipsis = true;
+			this.labelFolder.Location = new System.Drawing.Point(96, 216);
+			this.labelFolder.Name = "labelFolder";
+			this.labelFolder.Size = new System.Drawing.Size(440, 114);
+			this.labelFolder.TabIndex = 8;
+			this.labelFolder.Text = "......";
+			this.labelFolder.XFont = XFonts.Large;
+			this.labelFolder.XForeColor = XColors.GrayDark;
+			this.labelFolder.DoubleClick += new EventHandler(this.labelFilename_DoubleClick);
+			//
+			// labelFolderTitle
+			//
+			this.labelFolderTitle.AutoSize = true;
+			this.labelFolderTitle.Location = new System.Drawing.Point(24, 192);
+			this.labelFolderTitle.Name = "labelFolderTitle";
+			this.labelFolderTitle.Size = new System.Drawing.Size(66, 20);
+			this.labelFolderTitle.TabIndex = 2;
+			this.labelFolderTitle.Text = "Folder:";
+			this.labelFolderTitle.XFont = XFonts.Large;
+			//
+			// labelFilename
+			//
+			this.labelFilename.Anchor = (System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right));
+			this.labelFilename.AutoEllipsis = true;
+			this.labelFilename.Location = new System.Drawing.Point(96, 192);
+			this.labelFilename.MinimumSize = new System.Drawing.Size(300, 0);
+			this.labelFilename.Name = "labelFilename";
+			this.labelFilename.Size = new System.Drawing.Size(440, 20);
+			this.labelFilename.TabIndex = 8;
+			this.labelFilename.Text = "......";
+			this.labelFilename.XFont = XFonts.Large;
+			this.labelFilename.XForeColor = XColors.GrayDark;
+			this.labelFilename.DoubleClick += new EventHandler(this.labelFilename_DoubleClick);
 			//
 			// SettingsPageAbout
 			//
 			this.Controls.Add(this.labelCompany);
 			this.Controls.Add(this.linkHomePage);
-			this.Controls.Add(this.labelPath);
-			this.Controls.Add(this.labelPublishDate);
-			this.Controls.Add(this.labelFolderTitle);
+			this.Controls.Add(this.labelFilename);
+			this.Controls.Add(this.labelFolder);
+			this.Controls.Add(this.labelReleaseDate);
 			this.Controls.Add(this.pictureLogo);
 			this.Controls.Add(this.linkMailTo);
 			this.Controls.Add(this.labelVersion);
-			this.Controls.Add(this.labelCompanyTitle);
+			this.Controls.Add(this.labelPhoneTitle);
 			this.Controls.Add(this.labelProductName);
-			this.Controls.Add(this.labelPublishDateTitle);
-			this.Controls.Add(this.labelPathTitle);
+			this.Controls.Add(this.labelMailToTitle);
+			this.Controls.Add(this.labelFolderTitle);
 			this.Controls.Add(this.labelProgramTitle);
-			this.Controls.Add(this.labelAssembly);
-			this.Controls.Add(this.labelAssemblyTitle);
+			this.Controls.Add(this.labelPathTitle);
+			this.Controls.Add(this.labelFileTitle);
 			this.Controls.Add(this.labelVersionTitle);
-			this.Controls.Add(this.labelCompanyName);
+			this.Controls.Add(this.labelProductTitle);
 			this.Name = "SettingsPageAbout";
 			this.PageHeaderTitle = "About";
 			this.PageTitleText = "About";
