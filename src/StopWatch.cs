@@ -22,9 +22,7 @@ namespace Norletec
         /// </summary>
         public Stopwatch()
         {
-            DateTime rtc = DateTime.Now;
-
-            Starttime = rtc;
+            Starttime = DateTime.Now;
             LastTimeSpan = new TimeSpan(0);
             m_stopwatch.Start();
         }
@@ -45,9 +43,7 @@ namespace Norletec
 
         public void Reset()
         {
-            DateTime rtc = DateTime.Now;
-
-            Starttime = rtc;
+            Starttime = DateTime.Now;
             // Clearing the last mark makes the first mark after a reset report FromLast equal to
             // FromBegin.
             LastTimeSpan = new TimeSpan(0);

@@ -18,8 +18,6 @@ namespace Norletec.Framework.Controls
 			try
 			{
 				Graphics g = e.Graphics;
-				int Width = this.Width;
-				int Height = this.Height;
 
 				Pen pen = new Pen(ForeColor, 1f);
 				// Integer halving picks the middle pixel row or column; a square control, where

@@ -509,8 +509,7 @@ namespace Norletec.Framework.Forms
       // whenever the designer or layout reads it.
       get
       {
-        var v = base.Margin = new Padding(0);
-        return v;
+        return base.Margin = new Padding(0);
       }
     }
     //
@@ -525,8 +524,7 @@ namespace Norletec.Framework.Forms
       // The same holds as for Margin: each read resets base.Padding to 8 on all sides.
       get
       {
-        var v = base.Padding = new Padding(8);
-        return v;
+        return base.Padding = new Padding(8);
       }
     }
     #endregion
