@@ -20,14 +20,14 @@ namespace Norletec
 
                 // Only subfolders named JLink_* count. The Dll path built from the chosen one is
                 // returned without checking that the file exists.
-                var leftfoldersettings = new List<string>(Directory.GetDirectories(segger_files, "JLink_*"));
-                if (leftfoldersettings.Count == 0) return null;
+                var jlinkfolders = new List<string>(Directory.GetDirectories(segger_files, "JLink_*"));
+                if (jlinkfolders.Count == 0) return null;
                 // Sort then reverse picks the name that is highest by string comparison, e.g.
                 // JLink_V792 is chosen over JLink_V780.
-                leftfoldersettings.Sort();
-                leftfoldersettings.Reverse();
+                jlinkfolders.Sort();
+                jlinkfolders.Reverse();
 
-                return Path.Combine(leftfoldersettings[0], "JLink_x64.dll");
+                return Path.Combine(jlinkfolders[0], "JLink_x64.dll");
             }
         }
 
@@ -55,13 +55,13 @@ namespace Norletec
         /// </summary>
         public static string GetSystemProgramFilesPath(string pathname)
         {
-            string pf32 = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
-            string path32 = Path.Combine(pf32, pathname);
-            if (Directory.Exists(path32)) return path32;
+            string pf = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+            string path = Path.Combine(pf, pathname);
+            if (Directory.Exists(path)) return path;
 
-            string pf64 = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86);
-            string path64 = Path.Combine(pf64, pathname);
-            if (Directory.Exists(path64)) return path64;
+            string pfx86 = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86);
+            string pathx86 = Path.Combine(pfx86, pathname);
+            if (Directory.Exists(pathx86)) return pathx86;
 
             return null;
         }

@@ -60,11 +60,11 @@ namespace Norletec
             {
                 DateTime marktime = DateTime.Now;
 
-                var mststarted = m_stopwatch.Elapsed;
-                var delta = mststarted - LastTimeSpan;
+                var elapsed = m_stopwatch.Elapsed;
+                var delta = elapsed - LastTimeSpan;
 
-                LastTimeSpan = mststarted;
-                return new StopwatchMark(marktime, mststarted, delta);
+                LastTimeSpan = elapsed;
+                return new StopwatchMark(marktime, elapsed, delta);
             }
         }
     }

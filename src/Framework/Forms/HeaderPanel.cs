@@ -22,7 +22,7 @@ namespace Norletec.Framework.Forms
   public class HeaderPanel : UserControl
   {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private MainForm f_pMainFormEx = null;
+    private MainForm f_pMainForm = null;
     /// <summary>
     /// These are the ten fixed tab slots in left-to-right order. Slots are filled in the order
     /// pages are added and are never freed.
@@ -53,8 +53,8 @@ namespace Norletec.Framework.Forms
      DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public MainForm MainForm
     {
-      get { return f_pMainFormEx; }
-      internal set { f_pMainFormEx = value; }
+      get { return f_pMainForm; }
+      internal set { f_pMainForm = value; }
     }
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
