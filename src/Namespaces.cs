@@ -1,6 +1,4 @@
 // Namespaces that using lines of the program name and that hold nothing of their own.
-namespace Norletec.Devices.Protocols.Scripts { }
-namespace Norletec.Msg { }
 namespace Norletec.Data { }
 namespace Norletec.Framework.Bases { }
 namespace Norletec.Framework.Controls.ListView { }

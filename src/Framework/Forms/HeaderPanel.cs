@@ -5,9 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Norletec;
-using Norletec.Devices.Protocols;
-using Norletec.Devices.Protocols.Scripts;
-using Norletec.Msg;
 using Norletec.Xml;
 using Norletec.Framework.Resources;
 using Trace = Norletec.Diagnostics.Trace;
