@@ -546,7 +546,7 @@ namespace Norletec.Framework.Forms
     //-
     [Category("NORLETEC System properties (readonly)"), 
      Description("Path for applications configuration file")]
-    public string ConfigXPath { get { return "/configuration/program/" + this.GetType().FullName.ToLower(); } }
+    public string ConfigXPath { get { return "/" + XmlConfig.RootName + "/program/" + this.GetType().FullName.ToLower(); } }
 
     [Category("NORLETEC System properties"),
      Description("Text for page tab button")]
