@@ -305,7 +305,7 @@ public class MainForm : DpiAwareBaseForm
       Trace.Exc(ex);
     }
   }
-  private void ScalePage(ProgramPage e) => ScaleControls(e);
+  private void ScalePage(ProgramPage page) => ScaleControls(page);
   #region MenuInitializeEventArgs
   public class MenuInitializeEventArgs : EventArgs
   {
