@@ -243,11 +243,11 @@ namespace Norletec.Framework.Forms
     //
     #region Private methods
     //
-    private void FooterStatus(string backcolor, string text)
+    private void FooterStatus(string category, string text)
     {
       // MainForm is set only by the framework. Calling a footer method before the page is attached
       // throws a NullReferenceException.
-      MainForm.FooterStatusText(backcolor, text);
+      MainForm.FooterStatusText(category, text);
     }
     #endregion
     //
