@@ -1,4 +1,4 @@
-// Namespaces that using lines of the program name and that hold nothing of their own.
+// Namespaces that the program's using lines name, and that hold nothing of their own.
 namespace Norletec.Data { }
 namespace Norletec.Framework.Bases { }
 namespace Norletec.Framework.Controls.ListView { }
