@@ -46,7 +46,6 @@ public class MainForm : DpiAwareBaseForm
     config.Exchange(write, xpath, "@menu", ref menu);
     m_SidebarMenu.Visible = menu;
   }
-  private bool SidebarMenuVisible => m_SidebarMenu.Visible;
   public void FooterStatusText(string category, string text)
   {
     m_Statusbar.StatusText(category, text);
