@@ -31,8 +31,7 @@ namespace Norletec.Instruments.AdxReport
 
         public override XElement ToXElement()
         {
-            XElement xelement = new XElement(Names.ErrorDetails, Items.Select(item => item.ToXElement()));
-            return xelement;
+            return new XElement(Names.ErrorDetails, Items.Select(item => item.ToXElement()));
         }
         #endregion
     }

@@ -45,8 +45,7 @@ namespace Norletec.Instruments.AdxReport
 
         public override XElement ToXElement()
         {
-            XElement xelement = new XElement(Name, Items.Select(item => item.ToXElement()));
-            return xelement;
+            return new XElement(Name, Items.Select(item => item.ToXElement()));
         }
         #endregion PUBLIC
 

@@ -25,8 +25,7 @@ namespace Norletec.Instruments.AdxReport
 
         public override XElement ToXElement()
         {
-            XElement xelement = new XElement(Names.Modules, Items.Select(item => item.ToXElement()));
-            return xelement;
+            return new XElement(Names.Modules, Items.Select(item => item.ToXElement()));
         }
         #endregion
     }
